@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DorraLor.DLKData;
+
+namespace DorraLor.DLKDrv.Forms
+{
+    /// <summary>
+    /// Collects jobs whose production ended before today, which can then be offered for deletion.
+    /// </summary>
+    public class WaitingProductionForm : WaitingForm
+    {
+        private readonly List<IJobProduction> _jobsSelected = new List<IJobProduction>();
+        private IContainer components = null;
+
+        public IEnumerable<IJobProduction> JobsSelected
+        {
+            get { return _jobsSelected; }
+        }
+
+        public int JobsSelectedCount
+        {
+            get { return _jobsSelected.Count; }
+        }
+
+        public WaitingProductionForm()
+        {
+            InitializeComponent();
+
+            Message = Translator.Translate("WAITINGPRODUCTIONFORM_LMESSAGE");
+            ErrorCaption = Translator.Translate("WAITINGPRODUCTIONFORM_ERRORCAPTION");
+        }
+
+        protected override void DoWork(object sender, DoWorkEventArgs e)
+        {
+            IEnumerable<IJobProduction> jobs = DataProvider.GetJobs();
+            foreach (IJobProduction job in jobs)
+                if (job.EndProductionDate.Date < DateTime.Today)
+                    _jobsSelected.Add(job);
+            // Oldest end date first; despite its name, the comparer orders by EndProductionDate.
+            _jobsSelected.Sort(CompareJobDeliveryDate);
+        }
+
+        private int CompareJobDeliveryDate(IJobProduction x, IJobProduction y)
+        {
+            return DateTime.Compare(x.EndProductionDate, y.EndProductionDate);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+                components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.ClientSize = new System.Drawing.Size(350, 100);
+            this.Name = "WaitingProductionForm";
+            this.ResumeLayout(false);
+
+        }
+    }
+}

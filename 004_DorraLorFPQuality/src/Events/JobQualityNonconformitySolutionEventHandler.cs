@@ -1,0 +1,9 @@
+using DorraLor.DLKData;
+
+namespace DorraLor.FPQuality.Events
+{
+    /// <summary>
+    /// Handler for events about nonconformity solution items.
+    /// </summary>
+    public delegate void JobQualityNonconformitySolutionEventHandler(object sender, JobQualityNonconformitySolutionEventArgs e);
+}
