@@ -167,10 +167,10 @@ namespace FppUI_cs
         private void Update_listView_Operation()
         {
             listView_Operation.Items.Clear();
+            OperationsList.Clear();
+            OperationsNameList.Clear();
             if (System.IO.File.Exists(OperationsFile) == true)
             {
-                OperationsList.Clear();
-                OperationsNameList.Clear();
                 // -----
                 string line;
                 StreamReader streamFile = new StreamReader(OperationsFile);
@@ -226,9 +226,9 @@ namespace FppUI_cs
         private void Update_listView_Parameter()
         {
             listView_Parameter.Items.Clear();
+            ParametersList.Clear();
             if (System.IO.File.Exists(ParametersFile) == true)
             {
-                ParametersList.Clear();
                 // -----
                 string line;
                 StreamReader streamFile = new StreamReader(ParametersFile);
