@@ -327,7 +327,7 @@ namespace DorraLor.DLKDrv.Forms
             catch (Exception ex)
             {
                 // The error is shown, then the base handler runs and the application closes.
-                MGSMessageBox.Show(Translator.TranslateMessageBoxCaptionOnError(), ex);
+                FENLERENMessageBox.Show(Translator.TranslateMessageBoxCaptionOnError(), ex);
             }
             base.OnMainFormClosed(sender, e);
         }

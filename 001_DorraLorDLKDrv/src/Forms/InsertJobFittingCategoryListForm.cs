@@ -69,7 +69,7 @@ namespace DorraLor.DLKDrv.Forms
             }
             catch (Exception ex)
             {
-                MGSTracer.TraceEvent(TraceEventType.Error, ex);
+                FENLERENTracer.TraceEvent(TraceEventType.Error, ex);
                 // Brings the form to the front so the error box does not open behind another
                 // window.
                 Activate();

@@ -12,10 +12,10 @@ namespace DorraLor.DLKDrv.Forms
     /// </summary>
     public class WaitingProductionForm : WaitingForm
     {
-        private readonly List<IJobProduction> _jobsSelected = new List<IJobProduction>();
+        private readonly List<IJob> _jobsSelected = new List<IJob>();
         private IContainer components = null;
 
-        public IEnumerable<IJobProduction> JobsSelected
+        public IEnumerable<IJob> JobsSelected
         {
             get { return _jobsSelected; }
         }
@@ -35,15 +35,15 @@ namespace DorraLor.DLKDrv.Forms
 
         protected override void DoWork(object sender, DoWorkEventArgs e)
         {
-            IEnumerable<IJobProduction> jobs = DataProvider.GetJobs();
-            foreach (IJobProduction job in jobs)
+            IEnumerable<IJob> jobs = DataProvider.GetJobs(JobStatus.Production);
+            foreach (IJob job in jobs)
                 if (job.EndProductionDate.Date < DateTime.Today)
                     _jobsSelected.Add(job);
             // Oldest end date first; despite its name, the comparer orders by EndProductionDate.
             _jobsSelected.Sort(CompareJobDeliveryDate);
         }
 
-        private int CompareJobDeliveryDate(IJobProduction x, IJobProduction y)
+        private int CompareJobDeliveryDate(IJob x, IJob y)
         {
             return DateTime.Compare(x.EndProductionDate, y.EndProductionDate);
         }

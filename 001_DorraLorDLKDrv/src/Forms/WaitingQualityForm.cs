@@ -15,7 +15,7 @@ namespace DorraLor.DLKDrv.Forms
         /// <summary>
         /// Job caricati
         /// </summary>
-        private readonly List<IJobProduction> _jobs = new List<IJobProduction>();
+        private readonly List<IJob> _jobs = new List<IJob>();
 
         private readonly string[] _jobsToLoad;
 
@@ -74,7 +74,7 @@ namespace DorraLor.DLKDrv.Forms
         /// <summary>
         /// Job caricati
         /// </summary>
-        public IEnumerable<IJobProduction> Jobs
+        public IEnumerable<IJob> Jobs
         {
             get
             {

@@ -216,6 +216,17 @@ namespace DorraLor.DLKDrv.Forms
             }
         }
 
+        /// <summary>
+        /// The providers outlive the form (the next form of the chain uses them), so a closed form
+        /// stops handling their events.
+        /// </summary>
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            SourceProvider = null;
+            DataProvider = null;
+            base.OnFormClosed(e);
+        }
+
         private void SetVisibleValueForm(bool visible)
         {
             if (InvokeRequired)
