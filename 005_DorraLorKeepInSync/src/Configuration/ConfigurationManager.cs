@@ -9,7 +9,7 @@ using System.Configuration;
 using System.Diagnostics;
 using System.Xml;
 using DorraLor.Core.Exceptions;
-using DorraLor.KeepInSync.Config;
+using MGSException = DorraLor.Core.Exceptions.FENLERENException;
 using DorraLor.KeepInSync.Enumerations;
 using DorraLor.KeepInSync.Events;
 using DorraLor.KeepInSync.Globalization;
@@ -544,7 +544,7 @@ namespace DorraLor.KeepInSync.Configuration
 					throw new MGSException(DorraLor.KeepInSync.Globalization.Translator.TranslateExceptionOnConfigurationNotFound());
 
 				//Check section validity
-				foreach (ConfigurationErrorsException error in _kisConfiguration.ElementInformation.Errors)
+				foreach (ConfigurationErrorsException error in _kisConfiguration.Errors)
 					throw new MGSException(DorraLor.KeepInSync.Globalization.Translator.TranslateExceptionOnConfigurationError(), error);
 
 				_kisConfiguration.Normalize();

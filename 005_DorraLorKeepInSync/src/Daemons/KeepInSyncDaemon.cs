@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DorraLor.Core;
 using DorraLor.Core.Exceptions;
 using DorraLor.Core.Diagnostics;
-using DorraLor.Core.Configuration;
 using DorraLor.KeepInSync.Enumerations;
 using DorraLor.KeepInSync.Configuration;
 using DorraLor.KeepInSync.Repositories;

@@ -97,7 +97,7 @@ namespace DorraLor.KeepInSync.Data
                 case "1.0":
                     return LoadFromIniV1_0(file);
                 default:
-                    throw new MGSException(String.Format("Application Ini file {0} not valid", version));
+                    throw new FENLERENException(String.Format("Application Ini file {0} not valid", version));
             }
         }
 

@@ -76,12 +76,12 @@ namespace DorraLor.KeepInSync.Data
 		}
 
         /// <summary>
-        /// Backslash path with no leading separator, relative to a local folder. Example: folder
-        /// "a\\b\\..", file "s.msi" gives "a\\s.msi".
+        /// Path with the system's separator and no leading separator, relative to a local folder.
+        /// Example: folder "a\\b\\..", file "s.msi" gives "a\\s.msi" on Windows.
         /// </summary>
         public string LocalRelativeSetupPath
         {
-            get { return BuildPath(this.SetupFolder, this.SetupFile, '\\', false); }
+            get { return BuildPath(this.SetupFolder, this.SetupFile, Path.DirectorySeparatorChar, false); }
         }
 
 		public int SetupFileSize
@@ -113,7 +113,7 @@ namespace DorraLor.KeepInSync.Data
 
 		/// <summary>
 		/// Reads a descriptor and picks the parser from the root element's namespace; an unknown
-		/// namespace throws MGSException. Returns null when the required fields are missing.
+		/// namespace throws FENLERENException. Returns null when the required fields are missing.
 		/// </summary>
 		public static ApplicationSetupEntry LoadFromXml(FileInfo fileInfo)
 		{
@@ -131,7 +131,7 @@ namespace DorraLor.KeepInSync.Data
                     break;
 
                 default:
-                    throw new MGSException(string.Format("Application upgrade Xml Schema {0} not valid", xmlDocument.DocumentElement.NamespaceURI));
+                    throw new FENLERENException(string.Format("Application upgrade Xml Schema {0} not valid", xmlDocument.DocumentElement.NamespaceURI));
             }
 
             if (entry != null)

@@ -1,8 +1,6 @@
 using System;
-using DorraLor.Core.Reflection.ObjectBuilder;
 using DorraLor.Core.Diagnostics;
 using DorraLor.KeepInSync.Data;
-using DorraLor.KeepInSync.Exceptions;
 using DorraLor.KeepInSync.Events;
 
 namespace DorraLor.KeepInSync.Events

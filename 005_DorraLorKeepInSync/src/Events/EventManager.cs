@@ -89,7 +89,7 @@ namespace DorraLor.KeepInSync.Events
         /// must marshal to the UI thread themselves. Neither sender nor e is checked, and the same
         /// e object reaches every listener in turn.
         /// </summary>
-        public void RaiseConfigurationChanged(object sender, KeepInSyncEventArgs e, bool async)
+        public void RaiseConfigurationChanged(object sender, KeepInSyncEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -161,7 +161,7 @@ namespace DorraLor.KeepInSync.Events
         /// on a pool thread. Async false runs them on the caller's thread and passes on their
         /// exceptions.
         /// </summary>
-        public void RaiseStartUpgrade(object sender, KeepInSyncEventArgs e, bool async)
+        public void RaiseStartUpgrade(object sender, KeepInSyncEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -211,7 +211,7 @@ namespace DorraLor.KeepInSync.Events
             }
         }
 
-        public void RaiseNotConnected(object sender, KeepInSyncEventArgs e, bool async)
+        public void RaiseNotConnected(object sender, KeepInSyncEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -261,7 +261,7 @@ namespace DorraLor.KeepInSync.Events
             }
         }
 
-        public void RaiseConnecting(object sender, KeepInSyncEventArgs e, bool async)
+        public void RaiseConnecting(object sender, KeepInSyncEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -316,7 +316,7 @@ namespace DorraLor.KeepInSync.Events
         /// Downloading raise followed by a DownloadingProgress raise, both with async true, can
         /// reach their listeners in either order. Use async false where the order matters.
         /// </summary>
-        public void RaiseDownloading(object sender, KeepInSyncEventArgs e, bool async)
+        public void RaiseDownloading(object sender, KeepInSyncEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -376,7 +376,7 @@ namespace DorraLor.KeepInSync.Events
         /// the updates out of order. With async false, the updates arrive in the order they were
         /// raised.
         /// </summary>
-        public void RaiseDownloadingProgress(object sender, DownloadingProgressEventArgs e, bool async)
+        public void RaiseDownloadingProgress(object sender, DownloadingProgressEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -426,7 +426,7 @@ namespace DorraLor.KeepInSync.Events
             }
         }
 
-        public void RaiseDistributing(object sender, KeepInSyncEventArgs e, bool async)
+        public void RaiseDistributing(object sender, KeepInSyncEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -476,7 +476,7 @@ namespace DorraLor.KeepInSync.Events
             }
         }
 
-        public void RaiseInstalling(object sender, KeepInSyncEventArgs e, bool async)
+        public void RaiseInstalling(object sender, KeepInSyncEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -530,7 +530,7 @@ namespace DorraLor.KeepInSync.Events
             }
         }
 
-        public void RaiseKeepInSyncUpgradeFoundNotified(object sender, KeepInSyncUpgradeEventArgs e, bool async)
+        public void RaiseKeepInSyncUpgradeFoundNotified(object sender, KeepInSyncUpgradeEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -580,7 +580,7 @@ namespace DorraLor.KeepInSync.Events
             }
         }
 
-        public void RaiseKeepInSyncUpgradeFound(object sender, KeepInSyncUpgradeEventArgs e, bool async)
+        public void RaiseKeepInSyncUpgradeFound(object sender, KeepInSyncUpgradeEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -630,7 +630,7 @@ namespace DorraLor.KeepInSync.Events
             }
         }
 
-        public void RaiseDownloadKeepInSyncUpgrade(object sender, KeepInSyncUpgradeEventArgs e, bool async)
+        public void RaiseDownloadKeepInSyncUpgrade(object sender, KeepInSyncUpgradeEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -680,7 +680,7 @@ namespace DorraLor.KeepInSync.Events
             }
         }
 
-        public void RaiseKeepInSyncUpgradeDownloaded(object sender, KeepInSyncUpgradeEventArgs e, bool async)
+        public void RaiseKeepInSyncUpgradeDownloaded(object sender, KeepInSyncUpgradeEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -730,7 +730,7 @@ namespace DorraLor.KeepInSync.Events
             }
         }
 
-        public void RaiseInstallKeepInSyncUpgrade(object sender, KeepInSyncUpgradeEventArgs e, bool async)
+        public void RaiseInstallKeepInSyncUpgrade(object sender, KeepInSyncUpgradeEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -784,7 +784,7 @@ namespace DorraLor.KeepInSync.Events
             }
         }
 
-        public void RaiseApplicationUpgradeFoundNotified(object sender, ApplicationUpgradeEventArgs e, bool async)
+        public void RaiseApplicationUpgradeFoundNotified(object sender, ApplicationUpgradeEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -834,7 +834,7 @@ namespace DorraLor.KeepInSync.Events
             }
         }
 
-        public void RaiseApplicationUpgradeFound(object sender, ApplicationUpgradeEventArgs e, bool async)
+        public void RaiseApplicationUpgradeFound(object sender, ApplicationUpgradeEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -884,7 +884,7 @@ namespace DorraLor.KeepInSync.Events
             }
         }
 
-        public void RaiseDownloadApplicationUpgrade(object sender, ApplicationUpgradeEventArgs e, bool async)
+        public void RaiseDownloadApplicationUpgrade(object sender, ApplicationUpgradeEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -934,7 +934,7 @@ namespace DorraLor.KeepInSync.Events
             }
         }
 
-        public void RaiseApplicationUpgradeDownloaded(object sender, ApplicationUpgradeEventArgs e, bool async)
+        public void RaiseApplicationUpgradeDownloaded(object sender, ApplicationUpgradeEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -984,7 +984,7 @@ namespace DorraLor.KeepInSync.Events
             }
         }
 
-        public void RaiseInstallApplicationUpgrade(object sender, ApplicationUpgradeEventArgs e, bool async)
+        public void RaiseInstallApplicationUpgrade(object sender, ApplicationUpgradeEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -1041,7 +1041,7 @@ namespace DorraLor.KeepInSync.Events
         /// With async true, the caller continues while CloseApplication listeners are still
         /// running. With async false, it waits until all of them have returned.
         /// </summary>
-        public void RaiseCloseApplication(object sender, ApplicationEventArgs e, bool async)
+        public void RaiseCloseApplication(object sender, ApplicationEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -1099,7 +1099,7 @@ namespace DorraLor.KeepInSync.Events
         /// async true, the listeners run on a pool thread and their exceptions never reach the
         /// caller.
         /// </summary>
-        public void RaiseRebootSystem(object sender, RebootEventArgs e, bool async)
+        public void RaiseRebootSystem(object sender, RebootEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -1153,7 +1153,7 @@ namespace DorraLor.KeepInSync.Events
         /// Same contract as RaiseConfigurationChanged. CompleteUpgrade, UpgradeCompleting and
         /// UpgradeCompleted are separate lists, and nothing here orders one against another.
         /// </summary>
-        public void RaiseCompleteUpgrade(object sender, KeepInSyncEventArgs e, bool async)
+        public void RaiseCompleteUpgrade(object sender, KeepInSyncEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -1203,7 +1203,7 @@ namespace DorraLor.KeepInSync.Events
             }
         }
 
-        public void RaiseUpgradeCompleting(object sender, KeepInSyncEventArgs e, bool async)
+        public void RaiseUpgradeCompleting(object sender, KeepInSyncEventArgs e, bool async = false)
         {
             if (async)
             {
@@ -1253,7 +1253,7 @@ namespace DorraLor.KeepInSync.Events
             }
         }
 
-        public void RaiseUpgradeCompleted(object sender, KeepInSyncEventArgs e, bool async)
+        public void RaiseUpgradeCompleted(object sender, KeepInSyncEventArgs e, bool async = false)
         {
             if (async)
             {

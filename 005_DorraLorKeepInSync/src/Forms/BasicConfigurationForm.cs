@@ -4,7 +4,9 @@ using System.Diagnostics;
 using System.Windows.Forms;
 
 using DorraLor.Core.Diagnostics;
+using MGSTracer = DorraLor.Core.Diagnostics.FENLERENTracer;
 using DorraLor.Core.Forms;
+using MGSMessageBox = DorraLor.Core.Forms.FENLERENMessageBox;
 using DorraLor.Core.Win32;
 using DorraLor.KeepInSync.Configuration;
 using DorraLor.KeepInSync.Enumerations;

@@ -48,7 +48,7 @@ namespace DorraLor.KeepInSync.Forms
                 // Without protection, any text, including an empty one, logs on.
                 if (ConfigurationManager.IsProtected && !ConfigurationManager.CheckPassword(_tbxPassword.Text))
                 {
-                    MGSMessageBox.Show(
+                    FENLERENMessageBox.Show(
                         Translator.TranslateMessageBoxCaptionOnLogonError(),
                         Translator.TranslateMessageBoxTextOnLogonError(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
@@ -67,8 +67,8 @@ namespace DorraLor.KeepInSync.Forms
             catch (Exception exe)
             {
                 // A failing check is traced and shown, and Logged stays false.
-                MGSTracer.TraceEvent(System.Diagnostics.TraceEventType.Error, exe);
-                MGSMessageBox.Show(
+                FENLERENTracer.TraceEvent(System.Diagnostics.TraceEventType.Error, exe);
+                FENLERENMessageBox.Show(
                     Translator.TranslateMessageBoxCaptionOnError(), exe);
             }
         }

@@ -21,7 +21,7 @@ namespace DorraLor.KeepInSync.Forms
             // below override anything it assigned.
             Translator.Translate("UPGRADEMANAGERFORM_", this, true);
             this.Text = Translator.Translate("UPGRADEMANAGERFORM_DOWNLOADCAPTION");
-            this.TitleText = Translator.Translate("UPGRADEMANAGERFORM_DOWNLOADTITLE", new Core.Globalization.MGSTranslator.Argument("UPGRADE", upgradesCount));
+            this.TitleText = Translator.Translate("UPGRADEMANAGERFORM_DOWNLOADTITLE", new Core.Globalization.FENLERENTranslator.Argument("UPGRADE", upgradesCount));
             this.UpgradeButtonText = Translator.Translate("UPGRADEMANAGERFORM_DOWNLOADBTNUPGRADES");
             this.UpgradeButtonImage = Resources.download;
         }

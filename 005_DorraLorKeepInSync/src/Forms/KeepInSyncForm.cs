@@ -1483,8 +1483,8 @@ namespace DorraLor.KeepInSync.Forms
         FENLERENTracer.TraceEvent(TraceEventType.Verbose, "Enter");
         FENLERENTracer.TraceEvent(TraceEventType.Verbose, "Installation type: {0}", e.Configuration.Update.Installation.Type);
 
-        // None is handled like Manual: the upgrade waits for the user.
-        if (e.Configuration.Update.Installation.Type == UpdateInstallationType.None ||
+        // Nothing is handled like Manual: the upgrade waits for the user.
+        if (e.Configuration.Update.Installation.Type == UpdateInstallationType.Nothing ||
             e.Configuration.Update.Installation.Type == UpdateInstallationType.Manual)
         {
           _status.Status = KeepInSyncFormStatus.StatusType.KeepInSyncInstallable;
@@ -1569,7 +1569,7 @@ namespace DorraLor.KeepInSync.Forms
         // With nothing to install, the prompt is skipped and installation is raised directly,
         // whatever the installation type.
         if (e.Upgrades.CountUpgradeToInstall > 0 &&
-            (e.Configuration.Update.Installation.Type == UpdateInstallationType.None ||
+            (e.Configuration.Update.Installation.Type == UpdateInstallationType.Nothing ||
              e.Configuration.Update.Installation.Type == UpdateInstallationType.Manual))
         {
           _status.Status = KeepInSyncFormStatus.StatusType.ApplicationsInstallable;

@@ -116,20 +116,20 @@ namespace DorraLor.KeepInSync.Forms
         {
             try
             {
-                Core.Diagnostics.MGSTracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, "Enter");
-                Core.Diagnostics.MGSTracer.TraceEvent(System.Diagnostics.TraceEventType.Warning, "Application exit");
+                Core.Diagnostics.FENLERENTracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, "Enter");
+                Core.Diagnostics.FENLERENTracer.TraceEvent(System.Diagnostics.TraceEventType.Warning, "Application exit");
                 // Ends the whole message loop; because the form is a one-shot run, nothing keeps
                 // running after the upgrade.
                 System.Windows.Forms.Application.Exit();
             }
             catch (Exception ex)
             {
-                Core.Diagnostics.MGSTracer.TraceEvent(System.Diagnostics.TraceEventType.Error, ex);
-                Core.Forms.MGSMessageBox.Show(Globalization.Translator.TranslateMessageBoxCaptionOnError(), ex);
+                Core.Diagnostics.FENLERENTracer.TraceEvent(System.Diagnostics.TraceEventType.Error, ex);
+                Core.Forms.FENLERENMessageBox.Show(Globalization.Translator.TranslateMessageBoxCaptionOnError(), ex);
             }
             finally
             {
-                Core.Diagnostics.MGSTracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, "Exit");
+                Core.Diagnostics.FENLERENTracer.TraceEvent(System.Diagnostics.TraceEventType.Verbose, "Exit");
             }
         }
 

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DorraLor.Core.Forms;
+using MGSMessageBox = DorraLor.Core.Forms.FENLERENMessageBox;
 using DorraLor.KeepInSync.Globalization;
 
 namespace DorraLor.KeepInSync.Forms

@@ -46,8 +46,8 @@ namespace DorraLor.KeepInSync.Forms
             Globalization.Translator.Translate("UPGRADERESULTFORM_", _dgvUpgrades);
 
             _lblTitle.Text = Globalization.Translator.Translate("UPGRADERESULTFORM_LBLTEXT",
-                new Core.Globalization.MGSTranslator.Argument("DATE", _resultTimestamp.ToShortDateString()),
-                new Core.Globalization.MGSTranslator.Argument("TIME", _resultTimestamp.ToShortTimeString()));
+                new Core.Globalization.FENLERENTranslator.Argument("DATE", _resultTimestamp.ToShortDateString()),
+                new Core.Globalization.FENLERENTranslator.Argument("TIME", _resultTimestamp.ToShortTimeString()));
 
             bsUpgrades.DataSource = upgrades;
 
@@ -72,19 +72,19 @@ namespace DorraLor.KeepInSync.Forms
                     {
                         case 1:
                             if (upgrade.IsDownloadFailed)
-                                Core.Forms.MGSMessageBox.Show(
+                                Core.Forms.FENLERENMessageBox.Show(
                                     Globalization.Translator.Translate("UPGRADERESULTFORM_UPGRADEFAILUREONDOWNLOAD"),
                                     upgrade.DownloadError);
                             break;
                         case 2:
                             if (upgrade.IsDistributeFailed)
-                                Core.Forms.MGSMessageBox.Show(
+                                Core.Forms.FENLERENMessageBox.Show(
                                     Globalization.Translator.Translate("UPGRADERESULTFORM_UPGRADEFAILUREONDISTRIBUTION"),
                                     upgrade.DistributionError);
                             break;
                         case 3:
                             if (upgrade.IsInstallationFailed)
-                                Core.Forms.MGSMessageBox.Show(
+                                Core.Forms.FENLERENMessageBox.Show(
                                     Globalization.Translator.Translate("UPGRADERESULTFORM_UPGRADEFAILUREONINSTALLATION"),
                                     upgrade.InstallationError);
                             break;

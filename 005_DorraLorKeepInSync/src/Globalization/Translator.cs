@@ -12,7 +12,7 @@ namespace DorraLor.KeepInSync.Globalization
     /// Binds the shared translator machinery to the KeepInSync message file, so every static helper
     /// below resolves its key under the single Resource name.
     /// </summary>
-    class Translator : MGSTranslator
+    class Translator : FENLERENTranslator
     {
         #region Constants
 
@@ -45,22 +45,22 @@ namespace DorraLor.KeepInSync.Globalization
         /// </summary>
         public static String Translate(String key)
         {
-            return Translate(Resource, key);
+            return FENLERENTranslator.Translate(Resource, key);
         }
 
         public static String Translate(String prefixToCheck, String key)
         {
-            return Translate(Resource, prefixToCheck, key);
+            return FENLERENTranslator.Translate(Resource, prefixToCheck, key);
         }
 
         public static String Translate(String key, params Argument[] args)
         {
-            return Translate(Resource, key, args);
+            return FENLERENTranslator.Translate(Resource, key, args);
         }
 
         public static String Translate(String prefixToCheck, String key, params Argument[] args)
         {
-            return Translate(Resource, prefixToCheck, key, args);
+            return FENLERENTranslator.Translate(Resource, prefixToCheck, key, args);
         }
 
         public static void Translate(String prefixToAdd, Control item, bool recurse)
@@ -93,7 +93,7 @@ namespace DorraLor.KeepInSync.Globalization
         /// </summary>
         public static String Translate(KeepInSyncForm.KeepInSyncFormStatus.StatusType status)
         {
-            String translation = Translate(Resource, String.Format("KEEPINSYNCSTATUS_{0}", status.ToString().ToUpper()));
+            String translation = FENLERENTranslator.Translate(Resource, String.Format("KEEPINSYNCSTATUS_{0}", status.ToString().ToUpper()));
             // A missing or empty translation falls back to a fixed title so the status text is
             // never blank.
             if (String.IsNullOrEmpty(translation))
@@ -107,52 +107,52 @@ namespace DorraLor.KeepInSync.Globalization
 
         public static String TranslateMessageBoxCaptionOnInfo()
         {
-            return Translate(Resource, "MSGBOXCAPTION_INFO");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXCAPTION_INFO");
         }
 
         public static String TranslateMessageBoxCaptionOnError()
         {
-            return Translate(Resource, "MSGBOXCAPTION_ERROR");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXCAPTION_ERROR");
         }
 
         public static String TranslateMessageBoxCaptionOnTestConnection()
         {
-            return Translate(Resource, "MSGBOXCAPTION_TESTCONNECTION");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXCAPTION_TESTCONNECTION");
         }
 
         public static String TranslateMessageBoxCaptionOnKeepInSyncUpgradeAvailable()
         {
-            return Translate(Resource, "MSGBOXCAPTION_KEEPINSYNCUPGRADEAVAILABLE");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXCAPTION_KEEPINSYNCUPGRADEAVAILABLE");
         }
 
         public static String TranslateMessageBoxCaptionOnKeepInSyncUpgradeInstallable()
         {
-            return Translate(Resource, "MSGBOXCAPTION_KEEPINSYNCUPGRADEINSTALLABLE");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXCAPTION_KEEPINSYNCUPGRADEINSTALLABLE");
         }
 
         public static String TranslateMessageBoxCaptionOnRunningApplication(String upgrade)
         {
-            return Translate(Resource, "MSGBOXCAPTION_RUNNINGAPPLICATION", new Argument("UPGRADE", upgrade));
+            return FENLERENTranslator.Translate(Resource, "MSGBOXCAPTION_RUNNINGAPPLICATION", new Argument("UPGRADE", upgrade));
         }
 
         public static String TranslateMessageBoxCaptionOnRebootSystem()
         {
-            return Translate(Resource, "MSGBOXCAPTION_REBOOTSYSTEM");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXCAPTION_REBOOTSYSTEM");
         }
 
         public static String TranslateMessageBoxCaptionOnCancelUpgrade()
         {
-            return Translate(Resource, "MSGBOXCAPTION_CANCELUPGRADE");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXCAPTION_CANCELUPGRADE");
         }
 
         public static String TranslateMessageBoxCaptionOnPasswordError()
         {
-            return Translate(Resource, "MSGBOXCAPTION_PASSWORDERROR");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXCAPTION_PASSWORDERROR");
         }
 
         public static String TranslateMessageBoxCaptionOnLogonError()
         {
-            return Translate(Resource, "MSGBOXCAPTION_LOGONERROR");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXCAPTION_LOGONERROR");
         }
 
         /// <summary>
@@ -161,32 +161,32 @@ namespace DorraLor.KeepInSync.Globalization
         /// </summary>
         public static String TranslateMessageBoxSummaryOnUpgradeError(DateTime timestamp)
         {
-            return Translate(Resource, "MSGBOXSUMMARY_UPGRADEERROR", new Argument("DATE", timestamp.ToShortDateString()), new Argument("TIME", timestamp.ToShortTimeString()));
+            return FENLERENTranslator.Translate(Resource, "MSGBOXSUMMARY_UPGRADEERROR", new Argument("DATE", timestamp.ToShortDateString()), new Argument("TIME", timestamp.ToShortTimeString()));
         }
 
         public static String TranslateMessageBoxTextOnTestConnectionSuccess(String host)
         {
-            return Translate(Resource, "MSGBOXTEXT_TESTCONNECTIONSUCCESS", new Argument("HOST", host));
+            return FENLERENTranslator.Translate(Resource, "MSGBOXTEXT_TESTCONNECTIONSUCCESS", new Argument("HOST", host));
         }
 
         public static String TranslateMessageBoxTextOnTestConnectionFailure(String host)
         {
-            return Translate(Resource, "MSGBOXTEXT_TESTCONNECTIONFAILURE", new Argument("HOST", host));
+            return FENLERENTranslator.Translate(Resource, "MSGBOXTEXT_TESTCONNECTIONFAILURE", new Argument("HOST", host));
         }
 
         public static String TranslateMessageBoxTextOnKeepInSyncUpgradeAvailable(ApplicationVersion version)
         {
-            return Translate(Resource, "MSGBOXTEXT_KEEPINSYNCUPGRADEAVAILABLE", new Argument("VERSION", version));
+            return FENLERENTranslator.Translate(Resource, "MSGBOXTEXT_KEEPINSYNCUPGRADEAVAILABLE", new Argument("VERSION", version));
         }
 
         public static String TranslateMessageBoxTextOnKeepInSyncUpgradeInstallable(ApplicationVersion version)
         {
-            return Translate(Resource, "MSGBOXTEXT_KEEPINSYNCUPGRADEINSTALLABLE", new Argument("VERSION", version));
+            return FENLERENTranslator.Translate(Resource, "MSGBOXTEXT_KEEPINSYNCUPGRADEINSTALLABLE", new Argument("VERSION", version));
         }
 
         public static String TranslateMessageBoxTextOnSyncAlreadyRunning()
         {
-            return Translate(Resource, "MSGBOXTEXT_SYNCALREADYRUNNING");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXTEXT_SYNCALREADYRUNNING");
         }
 
         /// <summary>
@@ -195,7 +195,7 @@ namespace DorraLor.KeepInSync.Globalization
         /// </summary>
         public static String TranslateMessageBoxTextOnCloseApplication(String upgrade, ApplicationVersion version, String application, String process)
         {
-            return Translate(Resource, "MSGBOXTEXT_CLOSEAPPLICATION",
+            return FENLERENTranslator.Translate(Resource, "MSGBOXTEXT_CLOSEAPPLICATION",
                                                             new Argument("UPGRADE", upgrade),
                                                             new Argument("VERSION", version),
                                                             new Argument("APPLICATION", application),
@@ -207,7 +207,7 @@ namespace DorraLor.KeepInSync.Globalization
         /// </summary>
         public static String TranslateMessageBoxTextOnKillApplication(String upgrade, ApplicationVersion version, String application, String process, int time)
         {
-            return Translate(Resource, "MSGBOXTEXT_KILLAPPLICATION",
+            return FENLERENTranslator.Translate(Resource, "MSGBOXTEXT_KILLAPPLICATION",
                                                             new Argument("UPGRADE", upgrade),
                                                             new Argument("VERSION", version),
                                                             new Argument("APPLICATION", application),
@@ -217,48 +217,48 @@ namespace DorraLor.KeepInSync.Globalization
 
         public static String TranslateMessageBoxTextOnRebootSystem(int time)
         {
-            return Translate(Resource, "MSGBOXTEXT_REBOOTSYSTEM",
+            return FENLERENTranslator.Translate(Resource, "MSGBOXTEXT_REBOOTSYSTEM",
                                                             new Argument("TIME", time));
         }
 
         public static String TranslateMessageBoxTextOnCancelUpgrade()
         {
-            return Translate(Resource, "MSGBOXTEXT_CANCELUPGRADE");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXTEXT_CANCELUPGRADE");
         }
 
         public static String TranslateMessageBoxTextOnPasswordError()
         {
-            return Translate(Resource, "MSGBOXTEXT_PASSWORDERROR");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXTEXT_PASSWORDERROR");
         }
 
         public static String TranslateMessageBoxTextOnLogonError()
         {
-            return Translate(Resource, "MSGBOXTEXT_LOGONERROR");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXTEXT_LOGONERROR");
         }
 
         public static string TranslateMessageBoxButtonOnOk()
         {
-            return Translate(Resource, "MSGBOXBUTTON_OK");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXBUTTON_OK");
         }
 
         public static string TranslateMessageBoxButtonOnCancel()
         {
-            return Translate(Resource, "MSGBOXBUTTON_CANCEL");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXBUTTON_CANCEL");
         }
 
         public static string TranslateMessageBoxButtonOnYes()
         {
-            return Translate(Resource, "MSGBOXBUTTON_YES");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXBUTTON_YES");
         }
 
         public static string TranslateMessageBoxButtonOnNo()
         {
-            return Translate(Resource, "MSGBOXBUTTON_NO");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXBUTTON_NO");
         }
 
         public static string TranslateMessageBoxButtonOnRetry()
         {
-            return Translate(Resource, "MSGBOXBUTTON_RETRY");
+            return FENLERENTranslator.Translate(Resource, "MSGBOXBUTTON_RETRY");
         }
 
         #endregion
@@ -267,79 +267,79 @@ namespace DorraLor.KeepInSync.Globalization
 
         public static String TranslateThreadException()
         {
-            return Translate(Resource, "THREADEXCEPTION");
+            return FENLERENTranslator.Translate(Resource, "THREADEXCEPTION");
         }
 
         public static String TranslateExceptionOnWrongConfigurationVersion(Version configVersion, Version assemblyVersion)
         {
-            return Translate(Resource, "EXCEPTION_WRONGCONFIGURATIONVERSION",
+            return FENLERENTranslator.Translate(Resource, "EXCEPTION_WRONGCONFIGURATIONVERSION",
                                                             new Argument("CONFIGVERSION", configVersion),
                                                             new Argument("ASSEMBLYVERSION", assemblyVersion));
         }
 
         public static String TranslateExceptionOnConfigurationFileNotExist()
         {
-            return Translate(Resource, "EXCEPTION_CONFIGURATIONFILENOTEXIST");
+            return FENLERENTranslator.Translate(Resource, "EXCEPTION_CONFIGURATIONFILENOTEXIST");
         }
 
         public static String TranslateExceptionOnConfigurationSignatureMismatch()
         {
-            return Translate(Resource, "EXCEPTION_CONFIGURATIONSIGNATUREMISMATCH");
+            return FENLERENTranslator.Translate(Resource, "EXCEPTION_CONFIGURATIONSIGNATUREMISMATCH");
         }
 
         public static String TranslateExceptionOnConfigurationNotFound()
         {
-            return Translate(Resource, "EXCEPTION_CONFIGURATIONNOTFOUND");
+            return FENLERENTranslator.Translate(Resource, "EXCEPTION_CONFIGURATIONNOTFOUND");
         }
 
         public static String TranslateExceptionOnConfigurationError()
         {
-            return Translate(Resource, "EXCEPTION_CONFIGURATIONERROR");
+            return FENLERENTranslator.Translate(Resource, "EXCEPTION_CONFIGURATIONERROR");
         }
 
         public static String TranslateExceptionOnLoadConfiguration()
         {
-            return Translate(Resource, "EXCEPTION_LOADCONFIGURATION");
+            return FENLERENTranslator.Translate(Resource, "EXCEPTION_LOADCONFIGURATION");
         }
 
         public static String TranslateExceptionOnLoadTracer()
         {
-            return Translate(Resource, "EXCEPTION_LOADTRACER");
+            return FENLERENTranslator.Translate(Resource, "EXCEPTION_LOADTRACER");
         }
 
         public static String TranslateExceptionOnProxyConfigurationSaveFailed()
         {
-            return Translate(Resource, "EXCEPTION_PROXYCONFIGURATIONSAVEFAILED");
+            return FENLERENTranslator.Translate(Resource, "EXCEPTION_PROXYCONFIGURATIONSAVEFAILED");
         }
 
         public static String TranslateExceptionOnFtpUriFormat()
         {
-            return Translate(Resource, "EXCEPTION_FTPURIFORMAT");
+            return FENLERENTranslator.Translate(Resource, "EXCEPTION_FTPURIFORMAT");
         }
 
         public static String TranslateExceptionOnProxyUriFormat()
         {
-            return Translate(Resource, "EXCEPTION_PROXYURIFORMAT");
+            return FENLERENTranslator.Translate(Resource, "EXCEPTION_PROXYURIFORMAT");
         }
 
         public static String TranslateExceptionOnPathNotFound(String path)
         {
-            return Translate(Resource, "EXCEPTION_PATHNOTFOUND", new Argument("PATH", path));
+            return FENLERENTranslator.Translate(Resource, "EXCEPTION_PATHNOTFOUND", new Argument("PATH", path));
         }
 
         public static String TranslateExceptionOnChecksum(String file)
         {
-            return Translate(Resource, "EXCEPTION_CHECKSUM", new Argument("FILE", file));
+            return FENLERENTranslator.Translate(Resource, "EXCEPTION_CHECKSUM", new Argument("FILE", file));
         }
 
         public static String TranslateExceptionOnXmlFile(String file)
         {
-            return Translate(Resource, "EXCEPTION_XMLFILE", new Argument("FILE", file));
+            return FENLERENTranslator.Translate(Resource, "EXCEPTION_XMLFILE", new Argument("FILE", file));
         }
 
         public static String TranslateExceptionOnInstallationFailed(String application, ApplicationVersion installation, ApplicationVersion upgrade)
         {
-            return Translate(Resource, "EXCEPTION_INSTALLATIONFAILED",
+            return FENLERENTranslator.Translate(Resource, "EXCEPTION_INSTALLATIONFAILED",
                                                             new Argument("APPLICATION", application),
                                                             new Argument("INSTALLATION", installation),
                                                             new Argument("UPGRADE", upgrade));
@@ -350,37 +350,37 @@ namespace DorraLor.KeepInSync.Globalization
 
         public static String TranslateBalloonCaption()
         {
-            return Translate(Resource, "BALLOONCAPTION");
+            return FENLERENTranslator.Translate(Resource, "BALLOONCAPTION");
         }
 
         public static String TranslateBalloonTextOnException()
         {
-            return Translate(Resource, "BALLOONTEXT_EXCEPTION");
+            return FENLERENTranslator.Translate(Resource, "BALLOONTEXT_EXCEPTION");
         }
 
         public static String TranslateBalloonTextOnKeepInSyncUpgradeAvailable()
         {
-            return Translate(Resource, "BALLOONTEXT_KEEPINSYNCUPGRADEAVAILABLE");
+            return FENLERENTranslator.Translate(Resource, "BALLOONTEXT_KEEPINSYNCUPGRADEAVAILABLE");
         }
 
         public static String TranslateBalloonTextOnKeepInSyncUpgradeInstallable()
         {
-            return Translate(Resource, "BALLOONTEXT_KEEPINSYNCUPGRADEINSTALLABLE");
+            return FENLERENTranslator.Translate(Resource, "BALLOONTEXT_KEEPINSYNCUPGRADEINSTALLABLE");
         }
 
         public static String TranslateBalloonTextOnApplicationsUpgradeAvailable()
         {
-            return Translate(Resource, "BALLOONTEXT_APPLICATIONSUPGRADEAVAILABLE");
+            return FENLERENTranslator.Translate(Resource, "BALLOONTEXT_APPLICATIONSUPGRADEAVAILABLE");
         }
 
         public static String TranslateBalloonTextOnApplicationsUpgradeInstallable()
         {
-            return Translate(Resource, "BALLOONTEXT_APPLICATIONSUPGRADEINSTALLABLE");
+            return FENLERENTranslator.Translate(Resource, "BALLOONTEXT_APPLICATIONSUPGRADEINSTALLABLE");
         }
 
         public static String TranslateBalloonTextOnApplicationsUpgradeReport()
         {
-            return Translate(Resource, "BALLOONTEXT_APPLICATIONSUPGRADEREPORT");
+            return FENLERENTranslator.Translate(Resource, "BALLOONTEXT_APPLICATIONSUPGRADEREPORT");
         }
 
         #endregion
@@ -392,7 +392,7 @@ namespace DorraLor.KeepInSync.Globalization
         /// </summary>
         public static String TranslateNotifyOnDownloadingProgress(double progress)
         {
-            return Translate(Resource, "NOTIFY_DOWNLOADINGPROGRESS", new Argument("PROGRESS", progress, null, "P00"));
+            return FENLERENTranslator.Translate(Resource, "NOTIFY_DOWNLOADINGPROGRESS", new Argument("PROGRESS", progress, null, "P00"));
         }
         #endregion
 
@@ -406,13 +406,13 @@ namespace DorraLor.KeepInSync.Globalization
         {
             try
             {
-                MGSTranslator.Load(Resource, new Translator());
+                FENLERENTranslator.Load(Resource, new Translator());
             }
             catch (Exception ex)
             {
                 // Any load failure, including a missing message file, is rethrown as one wrapped
                 // exception with the cause kept as inner exception.
-                throw new Core.Exceptions.MGSException("Error loading the language file", ex);
+                throw new Core.Exceptions.FENLERENException("Error loading the language file", ex);
             }
         }
 

@@ -27,7 +27,7 @@ namespace DorraLor.KeepInSync.Repositories
         /// <param name="folderPath">Cartella di installazione.</param>
         public FolderRepositoryClient(string folderPath)
         {
-            MGSTracer.TraceEvent(System.Diagnostics.TraceEventType.Information, "Creating FolderRepositoryClient({0})", folderPath);           
+            FENLERENTracer.TraceEvent(System.Diagnostics.TraceEventType.Information, "Creating FolderRepositoryClient({0})", folderPath);           
             this._repository = folderPath;
         }
 
@@ -51,7 +51,7 @@ namespace DorraLor.KeepInSync.Repositories
         protected override DorraLor.KeepInSync.Data.ApplicationVersion[] ListKeepInSyncVersions()
         {
             List<ApplicationVersion> list = new List<ApplicationVersion>();
-            foreach (string fileSetup in Directory.GetFiles(_repository, "*.exe", SearchOption.TopDirectoryOnly))
+            foreach (string fileSetup in Directory.GetFiles(_repository, "*", SearchOption.TopDirectoryOnly))
             {
                 FileInfo finfo = new FileInfo(fileSetup);
                 ApplicationVersion version = null;
@@ -123,7 +123,7 @@ namespace DorraLor.KeepInSync.Repositories
             }
             catch (Exception ex)
             {
-                DorraLor.Core.Diagnostics.MGSTracer.TraceEvent(System.Diagnostics.TraceEventType.Error, ex);
+                DorraLor.Core.Diagnostics.FENLERENTracer.TraceEvent(System.Diagnostics.TraceEventType.Error, ex);
                 return false;
             }
         }
@@ -160,7 +160,7 @@ namespace DorraLor.KeepInSync.Repositories
 
         public void DeleteKeepInSyncOlderVersion(ApplicationVersion versionToCheck)
         {
-            foreach (string fileSetup in Directory.GetFiles(_repository, "*.exe", SearchOption.TopDirectoryOnly))
+            foreach (string fileSetup in Directory.GetFiles(_repository, "*", SearchOption.TopDirectoryOnly))
             {
                 FileInfo fileInfo = new FileInfo(fileSetup);
                 ApplicationVersion version = null;

@@ -10,7 +10,6 @@ using DorraLor.KeepInSync.Configuration;
 using DorraLor.KeepInSync.Enumerations;
 using DorraLor.Core.Exceptions;
 using DorraLor.KeepInSync.Globalization;
-using DorraLor.KeepInSync.Exceptions;
 using System.Security.Cryptography;
 
 namespace DorraLor.KeepInSync.Repositories
@@ -218,7 +217,7 @@ namespace DorraLor.KeepInSync.Repositories
 
         private void RaiseDownloadingFileProgress(double progress)
         {
-            MGSTracer.TraceEvent(System.Diagnostics.TraceEventType.Information, "RaiseDownloadingProgress");
+            FENLERENTracer.TraceEvent(System.Diagnostics.TraceEventType.Information, "RaiseDownloadingProgress");
             EventManager.Manager.RaiseDownloadingProgress(this, new DownloadingProgressEventArgs(progress), false);
         }
         
@@ -323,7 +322,7 @@ namespace DorraLor.KeepInSync.Repositories
                     DownloadFile(ConvertKeepInSyncVersionToChecksumFilename(version), destinationChecksumFile);
                     if (!IsFileChecksumValid(fileInfo, File.ReadAllText(destinationChecksumFile)))
                     {
-                        throw new MGSException(Translator.TranslateExceptionOnChecksum(ConvertKeepInSyncVersionToFilename(version)));
+                        throw new FENLERENException(Translator.TranslateExceptionOnChecksum(ConvertKeepInSyncVersionToFilename(version)));
                     }
                 }
 
@@ -373,7 +372,7 @@ namespace DorraLor.KeepInSync.Repositories
 
                 if (upgrade.IsChecksumValid && !IsFileChecksumValid(fileInfo, upgrade.Checksum))
                 {
-                    throw new MGSException(Translator.TranslateExceptionOnChecksum(sourceFile));
+                    throw new FENLERENException(Translator.TranslateExceptionOnChecksum(sourceFile));
                 }
 
                 upgrade.Save(Program.ApplicationCacheFolder);

@@ -7,7 +7,6 @@ using DorraLor.Core.Net.Ftp;
 using DorraLor.Core.Diagnostics;
 using KeepInSyncTranslator = DorraLor.KeepInSync.Globalization.Translator;
 using DorraLor.Core.Net;
-using DorraLor.Core.Net.Http;
 using DorraLor.KeepInSync.Data;
 
 namespace DorraLor.KeepInSync.Repositories
@@ -25,7 +24,7 @@ namespace DorraLor.KeepInSync.Repositories
 
         public WebRepositoryClient(String uriString, String username, String password, IWebProxy proxy)
         {
-            MGSTracer.TraceEvent(System.Diagnostics.TraceEventType.Information, "Creating WebRepositoryClient({0}, {1})", uriString, username);
+            FENLERENTracer.TraceEvent(System.Diagnostics.TraceEventType.Information, "Creating WebRepositoryClient({0}, {1})", uriString, username);
             Uri uri = null;
             String tmpUriString = Uri.UriSchemeFtp + Uri.SchemeDelimiter;
             if (Uri.IsWellFormedUriString(uriString, UriKind.Absolute))
@@ -46,7 +45,7 @@ namespace DorraLor.KeepInSync.Repositories
             // Only the ftp scheme is accepted, so a well-formed http address is rejected as well.
             if (uri == null || uri.Scheme != Uri.UriSchemeFtp)
             {
-                throw new MGSException(KeepInSyncTranslator.TranslateExceptionOnFtpUriFormat(), new UriFormatException(uriString));
+                throw new FENLERENException(KeepInSyncTranslator.TranslateExceptionOnFtpUriFormat(), new UriFormatException(uriString));
             }
             // The path part is kept apart because the client is built from scheme and server alone
             // and every listing or download names this folder explicitly.
@@ -148,7 +147,7 @@ namespace DorraLor.KeepInSync.Repositories
             }
             catch (Exception ex)
             {
-                MGSTracer.TraceEvent(System.Diagnostics.TraceEventType.Error, ex);
+                FENLERENTracer.TraceEvent(System.Diagnostics.TraceEventType.Error, ex);
                 return false;
             }
         }
