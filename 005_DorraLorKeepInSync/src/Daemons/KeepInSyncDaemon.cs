@@ -1179,7 +1179,7 @@ namespace DorraLor.KeepInSync.Daemons
 				{
 					foreach (ApplicationProcessEntry processEntryFound in processes)
 					{
-						if (String.Compare(runningProcess.ProcessName, processEntryFound.Name, true) == 0)
+						if (String.Compare(GetProcessName(runningProcess), processEntryFound.Name, true) == 0)
 						{
 							processEntry = processEntryFound;
 							process = runningProcess;
@@ -1189,6 +1189,16 @@ namespace DorraLor.KeepInSync.Daemons
 				}
 			}
 			return false;
+		}
+
+		/// <summary>
+		/// Mono reads a process's name only when asked, so one that has ended since the list was
+		/// taken has none (null) instead of the name Windows keeps in the list.
+		/// </summary>
+		private static String GetProcessName(Process process)
+		{
+			try { return process.ProcessName; }
+			catch (InvalidOperationException) { return null; }
 		}
 
 		private void DistributeKeepInSync(ApplicationVersion version, String repository)

@@ -76,12 +76,12 @@ namespace DorraLor.KeepInSync.Data
 		}
 
         /// <summary>
-        /// Path with the system's separator and no leading separator, relative to a local folder.
-        /// Example: folder "a\\b\\..", file "s.msi" gives "a\\s.msi" on Windows.
+        /// Backslash path with no leading separator, relative to a local folder. Example: folder
+        /// "a\\b\\..", file "s.msi" gives "a\\s.msi".
         /// </summary>
         public string LocalRelativeSetupPath
         {
-            get { return BuildPath(this.SetupFolder, this.SetupFile, Path.DirectorySeparatorChar, false); }
+            get { return BuildPath(this.SetupFolder, this.SetupFile, '\\', false); }
         }
 
 		public int SetupFileSize
