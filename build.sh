@@ -13,7 +13,7 @@ out="$(mktemp -d)"
 status=0
 for dll in tests/bin/*/*.Tests.dll; do
 	name="$(basename "$dll" .dll)"
-	xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" "$dll" -noshadow -parallel none -xml "$out/$name.xml" || status=1
+	(cd "$(dirname "$dll")" && xvfb-run -a -s "-screen 0 1280x1024x24" timeout -k 10 900 mono "$runner" "$name.dll" -noshadow -parallel none -xml "$out/$name.xml") || status=1
 done
 python3 - "$out" <<'PY'
 import glob, sys, xml.etree.ElementTree as ET

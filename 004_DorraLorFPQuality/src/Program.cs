@@ -42,11 +42,11 @@ namespace DorraLor.FPQuality
                 // Loaded first because every later error message, including the licence error,
                 // reads its text from it.
                 Translator.Load();
-                AladdinHardLock.FPProVersion fppVersion = AladdinHardLock.FPProVersion.None;
+                AladdinHardLock.FPProVersion fppVersion = AladdinHardLock.FPProVersion.Unknown;
                 try
                 {
                     fppVersion = AladdinHardLock.TestFPPro();
-                    if (fppVersion == AladdinHardLock.FPProVersion.None)
+                    if (fppVersion == AladdinHardLock.FPProVersion.Unknown)
                     {
                         throw new FENLERENException(Translator.ErrorLabelHARDLOCK);
                     }
@@ -66,8 +66,8 @@ namespace DorraLor.FPQuality
                 {
                     throw new FENLERENException(Translator.ErrorLabelQUALITYUNABLED);
                 }
-                // Full management only when the import level is Import.
-                _useFullQualityManagement = DLKitIni.Driver.ImportLevel == JobImportType.Import;
+                // Full management only when the import level is Quality.
+                _useFullQualityManagement = DLKitIni.Driver.ImportLevel == JobImportType.Quality;
                 // Hooked only after all start-up checks pass; failures before that go to the outer
                 // catch.
                 Application.ThreadException += new ThreadExceptionEventHandler(Application_ThreadException);

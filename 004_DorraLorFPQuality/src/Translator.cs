@@ -1,3 +1,4 @@
+using MGSTranslator = DorraLor.Core.Globalization.FENLERENTranslator;
 using DorraLor.Core.Globalization;
 using DorraLor.Core.Exceptions;
 using System.IO;
@@ -187,7 +188,7 @@ namespace DorraLor.FPQuality
 
         /// <summary>
         /// Must run before any Run call. The file FPQUALITY.msg is read from the executable's
-        /// folder, and any failure is rethrown as MGSException with the original as inner
+        /// folder, and any failure is rethrown as FENLERENException with the original as inner
         /// exception.
         /// </summary>
         public static void Load()
@@ -200,7 +201,7 @@ namespace DorraLor.FPQuality
             catch (Exception ex)
             {
                 string strMsg = "An error occurs loading the language file";
-                throw new MGSException(strMsg, ex);
+                throw new FENLERENException(strMsg, ex);
             }
         }
 

@@ -597,11 +597,11 @@ namespace DorraLor.FPQuality.Components
                             tabType = TabStripItemType.ViewJobAll;
                             break;
 
-                        case JobStatus.InProduction:
+                        case JobStatus.Production:
                             tabType = TabStripItemType.ViewJobProduction;
                             break;
 
-                        case JobStatus.InHistory:
+                        case JobStatus.History:
                             tabType = TabStripItemType.ViewJobHistory;
                             break;
 

@@ -59,9 +59,9 @@ namespace DorraLor.FPQuality.DataSources
             {
                 switch (_source.Status)
                 {
-                    case JobStatus.Completed:
+                    case JobStatus.History:
                         return String.Format("{0} [{1}]", Translator.LabelJOBCOMPLETED, _source.EndProductionDate.ToShortDateString());
-                    case JobStatus.InProgress:
+                    case JobStatus.Production:
                         return Translator.LabelJOBPROGRESS;
                     default:
                         return String.Empty;

@@ -37,15 +37,15 @@ namespace DorraLor.FPQuality.DataSources
                 IJob rj = y.Source;
 
                 //testing for the states
-                if (ij.Status == JobStatus.Open)
+                if (ij.Status == JobStatus.Production)
                 {
-                    if (rj.Status == JobStatus.Open)
+                    if (rj.Status == JobStatus.Production)
                         return string.Compare(ij.Name, rj.Name, true);
                     return -1;
                 }
                 else
                 {
-                    if (rj.Status == JobStatus.Open)
+                    if (rj.Status == JobStatus.Production)
                         return 1;
                 }
 

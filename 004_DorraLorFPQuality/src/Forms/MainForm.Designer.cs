@@ -1122,7 +1122,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1139,7 +1139,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1156,7 +1156,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1173,7 +1173,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1190,7 +1190,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1207,7 +1207,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1224,7 +1224,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1241,7 +1241,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1258,7 +1258,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1275,7 +1275,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1292,7 +1292,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1309,7 +1309,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1326,7 +1326,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1343,7 +1343,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1360,7 +1360,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1377,7 +1377,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1394,7 +1394,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1411,7 +1411,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1428,7 +1428,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1445,7 +1445,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1462,7 +1462,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1479,7 +1479,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1498,7 +1498,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1531,7 +1531,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -1550,7 +1550,7 @@ namespace DorraLor.FPQuality.Forms
             }
             catch (Exception ex)
             {
-                Core.Forms.MGSMessageBox.Show(ex);
+                Core.Forms.FENLERENMessageBox.Show(ex);
             }
         }
 

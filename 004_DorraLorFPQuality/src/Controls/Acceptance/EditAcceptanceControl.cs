@@ -68,7 +68,7 @@ namespace DorraLor.FPQuality.Controls.Acceptance
                 }
                 catch (Exception err)
                 {
-                    MGSMessageBox.Show(err);
+                    FENLERENMessageBox.Show(err);
                 }
                 finally
                 {

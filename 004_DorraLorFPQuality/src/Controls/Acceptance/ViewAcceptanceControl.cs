@@ -122,7 +122,7 @@ namespace DorraLor.FPQuality.Controls.Acceptance
             }
             catch (Exception ex)
             {
-                MGSMessageBox.Show(ex);
+                FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -141,7 +141,7 @@ namespace DorraLor.FPQuality.Controls.Acceptance
             }
             catch (Exception ex)
             {
-                MGSMessageBox.Show(ex);
+                FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -154,7 +154,7 @@ namespace DorraLor.FPQuality.Controls.Acceptance
             IJobQualityProductionAcceptance acceptance = Current;
             if (acceptance != null)
             {
-                if (MGSMessageBox.Show(Translator.QuestionMsgBoxCaption,
+                if (FENLERENMessageBox.Show(Translator.QuestionMsgBoxCaption,
                     Translator.QuestionLabelDELETEACCEPTANCE,
                     MessageBoxButtons.YesNo,
                     MessageBoxIcon.Question) == DialogResult.Yes)
@@ -174,7 +174,7 @@ namespace DorraLor.FPQuality.Controls.Acceptance
                     }
                     catch (Exception ex)
                     {
-                        MGSMessageBox.Show(ex);
+                        FENLERENMessageBox.Show(ex);
                     }
                     finally
                     {
@@ -196,7 +196,7 @@ namespace DorraLor.FPQuality.Controls.Acceptance
                 }
                 catch (Exception ex)
                 {
-                    MGSMessageBox.Show(ex);
+                    FENLERENMessageBox.Show(ex);
                 }
                 finally
                 {

@@ -132,8 +132,6 @@ namespace DorraLor.FPQuality.Controls.Check
                     {
                         ListViewGroup group =
                             new ListViewGroup(set.Description, HorizontalAlignment.Left);
-                        ListView.ListViewItemCollection items =
-                            new ListView.ListViewItemCollection(lvChecks);
                         // Each flag passed is the negation of its button's Checked state. All
                         // buttons start checked.
                         foreach (
@@ -155,9 +153,9 @@ namespace DorraLor.FPQuality.Controls.Check
                                         check.VerificationDateDescription, check.Phase,
                                         check.Account
                                     });
-                            items.Add(item);
+                            lvChecks.Items.Add(item);
                         }
-                        if (items.Count > 0)
+                        if (group.Items.Count > 0)
                         {
                             lvChecks.Groups.Add(group);
                         }
@@ -199,7 +197,7 @@ namespace DorraLor.FPQuality.Controls.Check
                     string qualityPath = DataSource.QualityRoot;
                     if (dataSource.JobItemInfo != null)
                     {
-                        if (dataSource.Job.Status == JobStatus.InProduction)
+                        if (dataSource.Job.Status == JobStatus.Production)
                         {
                             form = new JobItemInfoProductionCheckPropertyForm(dataSource, qualityPath);
                         }
@@ -222,7 +220,7 @@ namespace DorraLor.FPQuality.Controls.Check
             }
             catch (Exception err)
             {
-                MGSMessageBox.Show(Translator.ErrorMsgBoxCaption, err);
+                FENLERENMessageBox.Show(Translator.ErrorMsgBoxCaption, err);
             }
         }
 

@@ -468,7 +468,7 @@ namespace DorraLor.FPQuality.Controls.Feature
             }
             catch (System.Exception ex)
             {
-                MGSMessageBox.Show(ex);
+                FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -496,7 +496,7 @@ namespace DorraLor.FPQuality.Controls.Feature
             }
             catch (System.Exception ex)
             {
-                MGSMessageBox.Show(ex);
+                FENLERENMessageBox.Show(ex);
             }
             finally
             {
@@ -517,7 +517,7 @@ namespace DorraLor.FPQuality.Controls.Feature
         {
             IJobQualityProductionFeature current = Current;
             if (current == null) return;
-            if (MGSMessageBox.Show(Translator.QuestionMsgBoxCaption, Translator.QuestionLabelDELETEFEATURE,
+            if (FENLERENMessageBox.Show(Translator.QuestionMsgBoxCaption, Translator.QuestionLabelDELETEFEATURE,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 this.Cursor = Cursors.WaitCursor;
@@ -536,7 +536,7 @@ namespace DorraLor.FPQuality.Controls.Feature
 
                 catch (System.Exception ex)
                 {
-                    MGSMessageBox.Show(ex);
+                    FENLERENMessageBox.Show(ex);
                 }
                 finally
                 {
@@ -565,7 +565,7 @@ namespace DorraLor.FPQuality.Controls.Feature
             }
             catch (System.Exception ex)
             {
-                MGSMessageBox.Show(ex);
+                FENLERENMessageBox.Show(ex);
             }
             finally
             {

@@ -69,7 +69,7 @@ namespace DorraLor.FPQuality.Controls.Jobs
         {
             get
             {
-                // The History list falls through to the generic list caption. Any management type
+                // The All list falls through to the generic list caption. Any management type
                 // other than Import or List gets an empty caption.
                 switch (_managementType)
                 {
@@ -78,9 +78,9 @@ namespace DorraLor.FPQuality.Controls.Jobs
                     case JobManagementType.List:
                         switch (_jobSource)
                         {
-                            case JobStatus.Ready:
+                            case JobStatus.Production:
                                 return Translator.Run("TSIVIEWJOB_LISTPRODUCTIONCAPTION");
-                            case JobStatus.Sent:
+                            case JobStatus.History:
                                 return Translator.Run("TSIVIEWJOB_LISTHISTORYCAPTION");
                             default:
                                 return Translator.Run("TSIVIEWJOB_LISTCAPTION");
@@ -103,13 +103,13 @@ namespace DorraLor.FPQuality.Controls.Jobs
             _managementType = managementType;
             _jobSource = jobSource;
             // All action buttons start hidden in the designer, and each list shows only its own.
-            // History shows plan, check, export and delete. Ready shows the same without delete.
-            // Sent shows check and delete. The check buttons appear only with full quality
+            // All shows plan, check, export and delete. Production shows the same without delete.
+            // History shows check and delete. The check buttons appear only with full quality
             // management.
             switch (_managementType)
             {
                 case JobManagementType.List:
-                    if (_jobSource == JobStatus.History)
+                    if (_jobSource == JobStatus.All)
                     {
                         bindingNavigatorPrintItemPlan.Visible = true;
                         if (Program.UseFullQualityManagement)
@@ -121,7 +121,7 @@ namespace DorraLor.FPQuality.Controls.Jobs
                         bindingNavigatorExportItem.Visible = true;
                         bindingNavigatorDeleteItem.Visible = true;
                     }
-                    else if (_jobSource == JobStatus.Ready)
+                    else if (_jobSource == JobStatus.Production)
                     {
                         bindingNavigatorPrintItemPlan.Visible = true;
                         if (Program.UseFullQualityManagement)
@@ -132,13 +132,13 @@ namespace DorraLor.FPQuality.Controls.Jobs
                         bindingNavigatorSeparator3.Visible = true;
                         bindingNavigatorExportItem.Visible = true;
                     }
-                    else if (_jobSource == JobStatus.Sent)
+                    else if (_jobSource == JobStatus.History)
                     {
                         if (Program.UseFullQualityManagement)
                         {
                             bindingNavigatorViewItemCheck.Visible = true;
                             bindingNavigatorPrintItemCheck.Visible = true;
-                            // In the Sent list the separator appears only together with the check
+                            // In the History list the separator appears only together with the check
                             // buttons, because no plan or export button comes before delete there.
                             bindingNavigatorSeparator3.Visible = true;
                         }
@@ -498,9 +498,9 @@ namespace DorraLor.FPQuality.Controls.Jobs
             bindingNavigatorViewItemCheck.Enabled = true;
             bindingNavigatorPrintItemCheck.Enabled = true;
             bindingNavigatorAddNewItem.Enabled = true;
-            // A Ready job allows plan printing and export. Any other status allows delete instead.
+            // A Production job allows plan printing and export. Any other status allows delete instead.
             // Check viewing, check printing and import are enabled for any selected job.
-            if (job.Status == JobStatus.Ready)
+            if (job.Status == JobStatus.Production)
             {
                 bindingNavigatorPrintItemPlan.Enabled = true;
                 bindingNavigatorExportItem.Enabled = true;

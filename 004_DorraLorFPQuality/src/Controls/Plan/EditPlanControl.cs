@@ -44,7 +44,7 @@ namespace DorraLor.FPQuality.Controls.Plan
             FillCheckToLink();
             
             // Closes this tab when the plan it edits is deleted elsewhere.
-            Events.EventsProxy.Manager.PlanDeleted += OnPlanDeleted;
+            EventsProxy.Manager.PlanDeleted += OnPlanDeleted;
         }
 
         void OnPlanDeleted(object sender, JobQualityPlanEventArgs e)
@@ -133,11 +133,11 @@ namespace DorraLor.FPQuality.Controls.Plan
                     // and no event is raised.
                     _plan.Save();
 
-                    Events.EventsProxy.Manager.RaisePlanAccepted(this, new JobQualityPlanEventArgs(_plan));
+                    EventsProxy.Manager.RaisePlanAccepted(this, new JobQualityPlanEventArgs(_plan));
 
 					TabStrip.CloseTab(this);
 				}
-				catch (Exception ex) { Core.Forms.MGSMessageBox.Show(ex); }
+				catch (Exception ex) { Core.Forms.FENLERENMessageBox.Show(ex); }
 				finally { Cursor = Cursors.Default;  }
 			}			
 		}
@@ -196,7 +196,7 @@ namespace DorraLor.FPQuality.Controls.Plan
 			}
 			catch (Exception ex)
 			{
-				Core.Forms.MGSMessageBox.Show(ex);
+				Core.Forms.FENLERENMessageBox.Show(ex);
 				e.Cancel = true;
 			}
             finally
@@ -215,7 +215,7 @@ namespace DorraLor.FPQuality.Controls.Plan
 			}
 			catch (Exception ex)
 			{
-				Core.Forms.MGSMessageBox.Show(ex);
+				Core.Forms.FENLERENMessageBox.Show(ex);
 				e.Cancel = true;
 			}
 			finally
@@ -258,7 +258,7 @@ namespace DorraLor.FPQuality.Controls.Plan
 			}
 			catch (Exception ex)
 			{
-				Core.Forms.MGSMessageBox.Show(ex);
+				Core.Forms.FENLERENMessageBox.Show(ex);
 			}
 			finally
 			{
@@ -293,7 +293,7 @@ namespace DorraLor.FPQuality.Controls.Plan
 			}
 			catch (Exception ex)
 			{
-				Core.Forms.MGSMessageBox.Show(ex);
+				Core.Forms.FENLERENMessageBox.Show(ex);
 			}
 			finally
 			{

@@ -1,0 +1,64 @@
+namespace DorraLor.FPQuality.Controls.Conformity
+{
+    partial class ViewNonconformitySolutionControl
+    {
+        #region Component Designer generated code
+
+        /// <summary> 
+        /// Required method for Designer support - do not modify 
+        /// the contents of this method with the code editor.
+        /// </summary>
+        /// <remarks>
+        /// Grid, navigator and binding source come from ViewListControl; this adds the columns.
+        /// </remarks>
+        private void InitializeComponent()
+        {
+            this.dgvtbcName = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvtbcDescription = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.dgvtbcNonconformity = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            ((System.ComponentModel.ISupportInitialize)(this.dgvList)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // dgvList
+            // 
+            this.dgvList.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.dgvtbcName,
+            this.dgvtbcDescription,
+            this.dgvtbcNonconformity});
+            // 
+            // dgvtbcName
+            // 
+            this.dgvtbcName.DataPropertyName = "Name";
+            this.dgvtbcName.HeaderText = "DGVTBCNAME";
+            this.dgvtbcName.Name = "dgvtbcName";
+            this.dgvtbcName.ReadOnly = true;
+            // 
+            // dgvtbcDescription
+            // 
+            this.dgvtbcDescription.DataPropertyName = "Description";
+            this.dgvtbcDescription.HeaderText = "DGVTBCDESCRIPTION";
+            this.dgvtbcDescription.Name = "dgvtbcDescription";
+            this.dgvtbcDescription.ReadOnly = true;
+            // 
+            // dgvtbcNonconformity
+            // 
+            this.dgvtbcNonconformity.DataPropertyName = "Nonconformity";
+            this.dgvtbcNonconformity.HeaderText = "DGVTBCNONCONFORMITY";
+            this.dgvtbcNonconformity.Name = "dgvtbcNonconformity";
+            this.dgvtbcNonconformity.ReadOnly = true;
+            // 
+            // ViewNonconformitySolutionControl
+            // 
+            this.Name = "ViewNonconformitySolutionControl";
+            ((System.ComponentModel.ISupportInitialize)(this.dgvList)).EndInit();
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvtbcName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvtbcDescription;
+        private System.Windows.Forms.DataGridViewTextBoxColumn dgvtbcNonconformity;
+    }
+}
