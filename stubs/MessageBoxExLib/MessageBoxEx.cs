@@ -1,6 +1,7 @@
 // Stand-in for MessageBoxEx of the third-party library Utils.MessageBoxExLib, written from
 // KeepInSync's calls: a modal Windows Forms message box with the buttons added to it, an optional
-// icon and alert sound, and an optional timeout with a periodic TimeoutTick (the text may change
+// icon and alert sound (played on Windows only: Mono's player never finishes without a sound
+// device), and an optional timeout with a periodic TimeoutTick (the text may change
 // while the box is shown). Show returns the Value of the pressed button, the cancel button's Value
 // when the box is closed otherwise, or "Timeout" when the timeout runs out.
 using System;
@@ -150,7 +151,7 @@ namespace Utils.MessageBoxExLib
                 form.Shown += delegate
                 {
                     _watch.Start();
-                    if (PlayAlsertSound) (Icon == MessageBoxExIcon.Question ? SystemSounds.Question : SystemSounds.Exclamation).Play();
+                    if (PlayAlsertSound && Environment.OSVersion.Platform == PlatformID.Win32NT) (Icon == MessageBoxExIcon.Question ? SystemSounds.Question : SystemSounds.Exclamation).Play();
                     if (Timeout > 0)
                     {
                         timer.Interval = Math.Min(TickInterval, Timeout);

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DorraLor.Core.Win32;
 using DorraLor.KeepInSync;
@@ -264,6 +265,26 @@ namespace KeepInSyncUpgrade.Tests
 				Assert.False( Directory.Exists( Path.Combine( _w.Cache, "OtherApp" ) ) );
 				Assert.Equal( "1.0/0", _w.InstalledVersion( "SampleApp" ) );
 			}
+		}
+
+		[Fact]
+		public void TheDaemonShowingTheBalloonWhileTheUserStopsItDoesNotDeadlockTheTray()
+		{
+			_w.Configure();
+			_w.Tray();
+			object manager = World.Field( _w.Form, "_notifierManager" ), balloonLock = World.Field( manager, "_balloonTimer" );
+			// The daemon's thread starts the "upgrade found" balloon (not shown at once) while the UI thread is busy; the
+			// user's double-click then stops it on the UI thread, taking the balloon's lock. Were that lock held by the
+			// daemon's thread waiting for the UI thread, the tray would hang: so the lock is tried first.
+			Thread daemon = new Thread( () => manager.GetType().GetMethod( "StartBalloonAnimation", new[] { typeof( string ), typeof( string ), typeof( bool ), typeof( bool ) } )
+				.Invoke( manager, new object[] { "KeepInSync", "Upgrade", false, false } ) );
+			daemon.Start();
+			Thread.Sleep( 500 );
+			bool free = Monitor.TryEnter( balloonLock );
+			if( free ) { Monitor.Exit( balloonLock ); manager.GetType().GetMethod( "StopBalloonAnimation" ).Invoke( manager, null ); }
+			_w.Until( () => !daemon.IsAlive, 10 );
+			Assert.True( free, "The daemon's thread holds the balloon's lock while it waits for the UI thread" );
+			Assert.True( ( (System.Windows.Forms.Timer)balloonLock ).Enabled );
 		}
 
 		[Fact]

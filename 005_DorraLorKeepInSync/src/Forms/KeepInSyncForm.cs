@@ -624,6 +624,7 @@ namespace DorraLor.KeepInSync.Forms
       #region Public Control Icon Methods
       public void StartIconAnimation(System.Drawing.Icon[] icons)
       {
+        if (_owner.InvokeRequired) { _owner.Invoke(new Action<System.Drawing.Icon[]>(StartIconAnimation), new Object[] { icons }); return; }
         lock (_iconTimer)
         {
           _animationIcons = icons;
@@ -635,6 +636,7 @@ namespace DorraLor.KeepInSync.Forms
 
       public void StopIconAnimation()
       {
+        if (_owner.InvokeRequired) { _owner.Invoke(new MethodInvoker(StopIconAnimation)); return; }
         lock (_iconTimer)
         {
           IconTimerEnable(false);
@@ -660,6 +662,7 @@ namespace DorraLor.KeepInSync.Forms
 
       public void StartBalloonAnimation(String caption, String text, Boolean showNow, Boolean showOnce)
       {
+        if (_owner.InvokeRequired) { _owner.Invoke(new Action<String, String, Boolean, Boolean>(StartBalloonAnimation), caption, text, showNow, showOnce); return; }
         lock (_balloonTimer)
         {
           // Null or empty arguments fall back to the same defaults that StopBalloonAnimation
@@ -676,6 +679,7 @@ namespace DorraLor.KeepInSync.Forms
 
       public void StopBalloonAnimation()
       {
+        if (_owner.InvokeRequired) { _owner.Invoke(new MethodInvoker(StopBalloonAnimation)); return; }
         lock (_balloonTimer)
         {
           BalloonTimerEnable(false);
