@@ -188,7 +188,7 @@ namespace DorraLor.Core.Globalization
         }
 
         /// <summary>
-        /// Translates each item's Text, and the items of their drop-downs.
+        /// Translates each item's Text and ToolTipText, and the items of their drop-downs.
         /// </summary>
         public static void Translate(string resource, string prefixToAdd, ToolStrip item)
         {
@@ -199,6 +199,7 @@ namespace DorraLor.Core.Globalization
         private static void TranslateItem(string resource, string prefixToAdd, ToolStripItem item)
         {
             item.Text = TranslateText(resource, prefixToAdd, item.Text);
+            item.ToolTipText = TranslateText(resource, prefixToAdd, item.ToolTipText);
             ToolStripDropDownItem dropDown = item as ToolStripDropDownItem;
             if (dropDown != null && dropDown.HasDropDownItems)
                 foreach (ToolStripItem child in dropDown.DropDownItems)

@@ -1,6 +1,7 @@
 // Stand-in for XPExplorerBar's Expando (third-party collapsible group, not available here):
 // a panel with a title bar (image, text, arrow) that collapses to the bar or expands to
-// ExpandedHeight when the bar is clicked, showing the items placed below it.
+// ExpandedHeight (scaled with the form's font, as its items are) when the bar is clicked, showing
+// the items placed below it.
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -69,6 +70,15 @@ namespace XPExplorerBar
 
         public void EndInit()
         {
+            ApplyState();
+        }
+
+        /// <summary>Scales ExpandedHeight with the items when the form's font scaling moves them.</summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            if ((specified & BoundsSpecified.Height) != 0)
+                _expandedHeight = (int)Math.Round(_expandedHeight * factor.Height);
+            base.ScaleControl(factor, specified);
             ApplyState();
         }
 

@@ -177,12 +177,15 @@ namespace DorraLor.DLKDrv.Tests
                 // replace), so only BOILERROOM comes to the manual mapping.
                 d.Set("ImportLevel", "Assembly").Set("AutoMappingQualityEnabled", 0);
                 string rows = null, preset = null;
+                bool aligned = false;
                 var log = Driver.Run(f =>
                 {
                     if (Driver.IsMessageBox(f)) Driver.Click(f, "No");
                     if (!(f is JobQualityMapperForm)) return;
                     rows = string.Join(",", Driver.Find<Label>(f).Skip(1).Select(l => l.Text));
                     var plans = Driver.Find<ComboBox>(f).ToList();
+                    // Each row's labels sit beside its plan, the last row's too.
+                    aligned = Driver.Find<Label>(f).Skip(1).Select((l, i) => Math.Abs(l.Top + l.Height / 2 - (plans[i / 2].Top + plans[i / 2].Height / 2)) <= 4).All(a => a);
                     preset = string.Join(",", plans.Select(c => c.SelectedItem));
                     plans[1].SelectedIndex = plans[1].Items.Cast<object>().Select(o => o.ToString()).ToList().IndexOf("Pipe special");
                     Driver.Click(f, "btnOk");
@@ -191,6 +194,7 @@ namespace DorraLor.DLKDrv.Tests
                 Assert.Equal(new[] { "WaitingVersionForm", "? FP Assembly Driver - Question", "InsertJobForm", "WaitingQualityForm", "JobQualityMapperForm" }, log);
                 Assert.Equal("BOILERROOM,Job,BOILERROOM,Pipe,BOILERROOM,Fitting,BOILERROOM,Spool", rows);
                 Assert.Equal("Job default,Pipe default,(no plan),(no plan)", preset);
+                Assert.True(aligned);
                 Assert.Equal(new[] { "BOILERROOM|2", "PUMPSTATION|2" }, Driver.Rows(d.DLKitDb, "SELECT NAME, IMPORTTYPE FROM JOB ORDER BY NAME"));
                 Assert.Equal(new[] { "0|CJ|Job default", "1|CP2|Pipe special" }, Mapped(d, 1002));
                 Assert.Equal(3, Mapped(d, 1001).Count);

@@ -25,14 +25,20 @@ namespace DorraLor.FPQuality.Tests
             Ui.Click(form, task);
         }
 
-        /// <summary>Lists the jobs with the two boxes checked as given; returns the list shown.</summary>
+        /// <summary>
+        /// Lists the jobs with the two boxes checked as given; returns the list shown, its
+        /// navigator's position and count with their tooltips.
+        /// </summary>
         static ViewJobControl List(MainForm form, TabStrip strip, bool production, bool history)
         {
             Ui.Find<Expando>(form, "expJob").Collapsed = false;
             Ui.Find<CheckBox>(form, "cbListJobProduction").Checked = production;
             Ui.Find<CheckBox>(form, "cbListJobHistory").Checked = history;
             Task(form, "expJob", "tiListJob");
-            return Ui.Selected<ViewJobControl>(strip);
+            ViewJobControl list = Ui.Selected<ViewJobControl>(strip);
+            Assert.Equal("Position", Ui.Tool(list, "bindingNavigatorPositionItem").ToolTipText);
+            Assert.Equal("Number of items", Ui.Tool(list, "bindingNavigatorCountItem").ToolTipText);
+            return list;
         }
 
         static TabStripItemType SelectedType(TabStrip strip)

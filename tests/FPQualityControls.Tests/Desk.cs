@@ -98,8 +98,8 @@ namespace DorraLor.FPQuality.Tests
         }
 
         /// <summary>
-        /// Opens the task's group in the task pane, as the user does, clicks the task and returns
-        /// the control of the tab it selects.
+        /// Opens the task's group in the task pane, as the user does, sees the task whole in it,
+        /// clicks the task and returns the control of the tab it selects.
         /// </summary>
         public Control Task(string name)
         {
@@ -107,6 +107,7 @@ namespace DorraLor.FPQuality.Tests
             PropertyInfo collapsed = item.Parent.GetType().GetProperty("Collapsed");
             collapsed.SetValue(item.Parent, false);
             Application.DoEvents();
+            Assert.True(item.Bottom <= item.Parent.ClientSize.Height, name + " is cut off its group");
             item.PerformClick();
             Application.DoEvents();
             Assert.True(Boxes.Count == 0, string.Join("\n", Boxes));

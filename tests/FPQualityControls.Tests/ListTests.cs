@@ -44,7 +44,8 @@ namespace DorraLor.FPQuality.Tests
         }
 
         /// <summary>
-        /// The job of one list: the list task shows the stored records; the group's create task
+        /// The job of one list: the list task shows the stored records, its navigator's position
+        /// and count with their tooltips; the group's create task
         /// opens an editor whose save adds the record to the list and the store; the list's Add
         /// opens an editor that Cancel closes; the list's Edit opens the record, whose save
         /// replaces its row; Delete, after its question, removes the row and the record and
@@ -55,6 +56,8 @@ namespace DorraLor.FPQuality.Tests
         {
             Control list = desk.Task(viewTask);
             Assert.Equal(stored().Count, Desk.Rows(list).Count);
+            Assert.Equal("Position", Desk.Tool(list, "bindingNavigatorPositionItem").ToolTipText);
+            Assert.Equal("Number of items", Desk.Tool(list, "bindingNavigatorCountItem").ToolTipText);
             int count = stored().Count;
 
             Control edit = desk.Task(createTask);

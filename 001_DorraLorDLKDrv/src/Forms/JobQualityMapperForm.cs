@@ -50,6 +50,9 @@ namespace DorraLor.DLKDrv.Forms
                 foreach (JobItemType type in types)
                     AddRow(job, type, plans);
             }
+            // An empty last row takes the leftover height, so every row keeps its own height.
+            tlpMapping.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
+            tlpMapping.RowCount++;
             tlpMapping.ResumeLayout();
         }
 
