@@ -26,8 +26,8 @@ namespace DorraLor.FPQuality.Tests
         }
 
         /// <summary>
-        /// Lists the jobs with the two boxes checked as given; returns the list shown, its
-        /// navigator's position and count with their tooltips.
+        /// Lists the jobs with the two boxes checked as given; sees the tooltips of the list's
+        /// position and count, and returns the list shown.
         /// </summary>
         static ViewJobControl List(MainForm form, TabStrip strip, bool production, bool history)
         {
