@@ -428,8 +428,8 @@ namespace FppUI_cs
                 Update_listView_Operation();
             }
             // ------------------------------
-            listView_Operation.FindItemWithText(Code, false, 0).Selected = true;
-            listView_Operation.FindItemWithText(Code, false, 0).EnsureVisible();
+            listView_Operation.FindItemWithText(Code + "   ", false, 0, false).Selected = true;
+            listView_Operation.FindItemWithText(Code + "   ", false, 0, false).EnsureVisible();
         }
         private void button_OperationEdit_Click(object sender, System.EventArgs e)
         {
@@ -494,8 +494,8 @@ namespace FppUI_cs
                 Update_listView_Operation();
             }
             // ------------------------------
-            listView_Operation.FindItemWithText(Code, false, 0).Selected = true;
-            listView_Operation.FindItemWithText(Code, false, 0).EnsureVisible();
+            listView_Operation.FindItemWithText(Code + "   ", false, 0, false).Selected = true;
+            listView_Operation.FindItemWithText(Code + "   ", false, 0, false).EnsureVisible();
         }
         private void button_OperationDel_Click(object sender, System.EventArgs e)
         {

@@ -138,12 +138,12 @@ namespace DorraLor.FPQuality.Tests
 
         public static DataGridView Grid(Control view)
         {
-            return Find<DataGridView>(view, "dgvList");
+            return Find<DataGridView>(view, null);
         }
 
         public static ToolStripItem Tool(Control view, string item)
         {
-            return Find<BindingNavigator>(view, "bnList").Items[item];
+            return Find<BindingNavigator>(view, null).Items[item];
         }
 
         /// <summary>The records (or display rows) the list shows.</summary>
@@ -170,6 +170,17 @@ namespace DorraLor.FPQuality.Tests
             tool.PerformClick();
             Application.DoEvents();
             return Current;
+        }
+
+        /// <summary>The closed (disposed) controls that the program's shared events still hold.</summary>
+        public static IEnumerable<Control> ClosedSubscribers()
+        {
+            Type proxy = typeof(MainForm).Assembly.GetType("DorraLor.FPQuality.Events.EventsProxy");
+            object manager = proxy.GetProperty("Manager", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null, null);
+            return proxy.GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                .Select(f => f.GetValue(manager) as Delegate).Where(d => d != null)
+                .SelectMany(d => d.GetInvocationList()).Select(d => d.Target as Control)
+                .Where(c => c != null && c.IsDisposed);
         }
 
         public void Dispose()

@@ -3,9 +3,11 @@ using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
 using DorraLor.DLKData;
+using DorraLor.FPQuality.Controls.Acceptance;
 using DorraLor.FPQuality.Controls.Account;
 using DorraLor.FPQuality.Controls.Check;
 using DorraLor.FPQuality.Controls.Conformity;
+using DorraLor.FPQuality.Controls.Feature;
 using DorraLor.FPQuality.Controls.Phase;
 using DorraLor.FPQuality.Controls.Plan;
 using DorraLor.FPQuality.Controls.Reference;
@@ -49,7 +51,7 @@ namespace DorraLor.FPQuality.Tests
         /// opens an editor whose save adds the record to the list and the store; the list's Add
         /// opens an editor that Cancel closes; the list's Edit opens the record, whose save
         /// replaces its row; Delete, after its question, removes the row and the record and
-        /// closes an editor of it still open.
+        /// closes an editor of it still open. No closed editor stays on the shared events.
         /// </summary>
         static void ListJob<TEdit>(Desk desk, string viewTask, string createTask, string question, Func<IList> stored, string key,
                                       Action<Control> fillNew, string newKey, Action<Control> fillEdit, string editKey)
@@ -98,6 +100,7 @@ namespace DorraLor.FPQuality.Tests
             Assert.Equal(count, Desk.Rows(list).Count);
             Assert.Equal(count, stored().Count);
             Assert.True(editor.IsDisposed);
+            Assert.Empty(Desk.ClosedSubscribers());
         }
 
         /// <summary>
@@ -283,13 +286,31 @@ namespace DorraLor.FPQuality.Tests
             using (Desk desk = new Desk())
             {
                 ListJob<EditSamplingControl>(desk, "tiViewSampling", "tiCreateSampling", "QUESTION_DELETESAMPLING", () => desk.Store.GetJobQualitySampling(), "Description",
-                    e => Number(e, "nudFrequency", 25), "25%",
+                    e => Number(e, "nudFrequency", 29), "29%",
                     e =>
                         {
-                            Assert.Equal(0.25, desk.Store.GetJobQualitySampling().Single().Frequency);
+                            Assert.Equal(0.29, desk.Store.GetJobQualitySampling().Single().Frequency);
+                            Assert.Equal(29, Desk.Find<NumericUpDown>(e, "nudFrequency").Value);
                             Desk.Set(e, "tbDescription", "One in two");
                             Number(e, "nudFrequency", 50);
                         }, "One in two");
+            }
+        }
+
+        /// <summary>
+        /// Features and acceptances, each a description.
+        /// </summary>
+        [Fact]
+        public void FeaturesAndAcceptances()
+        {
+            using (Desk desk = new Desk())
+            {
+                ListJob<EditFeatureControl>(desk, "tiViewFeature", "tiCreateFeature", "QUESTION_DELETEFEATURE", () => desk.Store.GetJobQualityFeature(), "Description",
+                    e => Desk.Set(e, "tbDescription", "Bead"), "Bead",
+                    e => Desk.Set(e, "tbDescription", "Root"), "Root");
+                ListJob<EditAcceptanceControl>(desk, "tiViewAcceptance", "tiCreateAcceptance", "QUESTION_DELETEACCEPTANCE", () => desk.Store.GetJobQualityAcceptance(), "Description",
+                    e => Desk.Set(e, "tbDescription", "Visual"), "Visual",
+                    e => Desk.Set(e, "tbDescription", "X-ray"), "X-ray");
             }
         }
 

@@ -53,8 +53,8 @@ namespace DorraLor.DLKDrv.Controls {
             set {
                 if (value > 0) {
                     _progressSteps = value;
-                    // This is integer division, so it truncates. For example, 100000 / 3 = 33333.
-                    _progressStepWindow = this.ProgressMaximum / _progressSteps;
+                    // For example, 100000 / 3 = 33333.33, so the last step ends at the maximum.
+                    _progressStepWindow = ((double)this.ProgressMaximum) / ((double)_progressSteps);
                 }
             }
         }
@@ -91,6 +91,8 @@ namespace DorraLor.DLKDrv.Controls {
 
         public ProgressControl() {
             InitializeComponent();
+            // Disposed with the control's components, which stops it.
+            components.Add(_progressTimer);
             _progressStepWindow = ((double)pbProgress.Maximum) / ((double)_progressSteps);
             // This is a Windows Forms timer, so ticks run on the UI thread. With 7 images, one
             // cycle takes 1.75 s.

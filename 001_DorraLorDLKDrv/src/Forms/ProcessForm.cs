@@ -458,7 +458,7 @@ namespace DorraLor.DLKDrv.Forms
                             catch (Exception ex)
                             {
                                 FPProTracer.Write("DELETEDLKIT", job, ex);
-                                throw ex;
+                                throw;
                             }
                             break;
                     }

@@ -227,90 +227,91 @@ namespace DorraLor.FPQuality.Events {
     /// Handlers run synchronously on the calling thread, in the order they were added. If this is
     /// raised off the UI thread, a Windows Forms subscriber must marshal back to its control before
     /// touching it. If a handler throws, the later handlers are skipped and the exception reaches
-    /// the caller. With no subscribers, nothing happens.
+    /// the caller. With no subscribers, nothing happens. The field is read once, so a handler removed
+    /// on another thread during the raise cannot make it fail.
     /// </summary>
     public void RaiseAccountAccepted( object sender, JobQualityAccountEventArgs e ) {
-      if ( accountAccepted != null ) accountAccepted( sender, e );
+      accountAccepted?.Invoke( sender, e );
     }
     public void RaiseAccountDeleted( object sender, JobQualityAccountEventArgs e ) {
-      if ( accountDeleted != null ) accountDeleted( sender, e );
+      accountDeleted?.Invoke( sender, e );
     }
     public void RaiseCheckAccepted( object sender, JobQualityCheckEventArgs e ) {
-      if ( checkAccepted != null ) checkAccepted( sender, e );
+      checkAccepted?.Invoke( sender, e );
     }
     public void RaiseCheckDeleted( object sender, JobQualityCheckEventArgs e ) {
-      if ( checkDeleted != null ) checkDeleted( sender, e );
+      checkDeleted?.Invoke( sender, e );
     }
     public void RaiseFeatureAccepted( object sender, JobQualityFeatureEventArgs e ) {
-      if ( featureAccepted != null ) featureAccepted( sender, e );
+      featureAccepted?.Invoke( sender, e );
     }
     public void RaiseFeatureDeleted( object sender, JobQualityFeatureEventArgs e ) {
-      if ( featureDeleted != null ) featureDeleted( sender, e );
+      featureDeleted?.Invoke( sender, e );
     }
     /// <summary>
     /// The field name differs from the method name; this raises the ReferenceAccepted event.
     /// </summary>
     public void RaiseDocumentAccepted( object sender, JobQualityDocumentEventArgs e ) {
-      if ( referenceAccepted != null ) referenceAccepted( sender, e );
+      referenceAccepted?.Invoke( sender, e );
     }
     /// <summary>
     /// Raises ReferenceDeleted; subscribers of DocumentDeleted do not exist under that name.
     /// </summary>
     public void RaiseDocumentDeleted( object sender, JobQualityDocumentEventArgs e ) {
-      if ( referenceDeleted != null ) referenceDeleted( sender, e );
+      referenceDeleted?.Invoke( sender, e );
     }
     public void RaiseAcceptanceAccepted( object sender, JobQualityAcceptanceEventArgs e ) {
-      if ( acceptanceAccepted != null ) acceptanceAccepted( sender, e );
+      acceptanceAccepted?.Invoke( sender, e );
     }
     public void RaiseAcceptanceDeleted( object sender, JobQualityAcceptanceEventArgs e ) {
-      if ( acceptanceDeleted != null ) acceptanceDeleted( sender, e );
+      acceptanceDeleted?.Invoke( sender, e );
     }
     public void RaiseSamplingAccepted( object sender, JobQualitySamplingEventArgs e ) {
-      if ( samplingAccepted != null ) samplingAccepted( sender, e );
+      samplingAccepted?.Invoke( sender, e );
     }
     public void RaiseSamplingDeleted( object sender, JobQualitySamplingEventArgs e ) {
-      if ( samplingDeleted != null ) samplingDeleted( sender, e );
+      samplingDeleted?.Invoke( sender, e );
     }
     public void RaiseUtensilAccepted( object sender, JobQualityUtensilEventArgs e ) {
-      if ( utensilAccepted != null ) utensilAccepted( sender, e );
+      utensilAccepted?.Invoke( sender, e );
     }
     public void RaiseUtensilDeleted( object sender, JobQualityUtensilEventArgs e ) {
-      if ( utensilDeleted != null ) utensilDeleted( sender, e );
+      utensilDeleted?.Invoke( sender, e );
     }
     public void RaisePhaseAccepted( object sender, JobQualityPhaseEventArgs e ) {
-      if ( phaseAccepted != null ) phaseAccepted( sender, e );
+      phaseAccepted?.Invoke( sender, e );
     }
     public void RaisePhaseDeleted( object sender, JobQualityPhaseEventArgs e ) {
-      if ( phaseDeleted != null ) phaseDeleted( sender, e );
+      phaseDeleted?.Invoke( sender, e );
     }
     public void RaisePlanAccepted( object sender, JobQualityPlanEventArgs e ) {
-      if ( planAccepted != null ) planAccepted( sender, e );
+      planAccepted?.Invoke( sender, e );
     }
     public void RaisePlanDeleted( object sender, JobQualityPlanEventArgs e ) {
-      if ( planDeleted != null ) planDeleted( sender, e );
+      planDeleted?.Invoke( sender, e );
     }
     /// <summary>
     /// The args carry the nonconformity itself, so subscribers read it from e.Nonconformity rather
     /// than querying again.
     /// </summary>
     public void RaiseNonconformityAccepted( object sender, JobQualityNonconformityEventArgs e ) {
-      if ( nonconformityAccepted != null ) nonconformityAccepted( sender, e );
+      nonconformityAccepted?.Invoke( sender, e );
     }
     public void RaiseNonconformityDeleted( object sender, JobQualityNonconformityEventArgs e ) {
-      if ( nonconformityDeleted != null ) nonconformityDeleted( sender, e );
+      nonconformityDeleted?.Invoke( sender, e );
     }
     public void RaiseNonconformitySolutionAccepted( object sender, JobQualityNonconformitySolutionEventArgs e ) {
-      if ( nonconformitySolutionAccepted != null ) nonconformitySolutionAccepted( sender, e );
+      nonconformitySolutionAccepted?.Invoke( sender, e );
     }
     public void RaiseNonconformitySolutionDeleted( object sender, JobQualityNonconformitySolutionEventArgs e ) {
-      if ( nonconformitySolutionDeleted != null ) nonconformitySolutionDeleted( sender, e );
+      nonconformitySolutionDeleted?.Invoke( sender, e );
     }
     /// <summary>
     /// Callers that have nothing to pass can use EventArgs.Empty. The value of e is handed to
     /// subscribers unchanged.
     /// </summary>
     public void RaiseDLKDriverInvoked( object sender, EventArgs e ) {
-      if ( _DLKDriverInvoked != null ) _DLKDriverInvoked( sender, e );
+      _DLKDriverInvoked?.Invoke( sender, e );
     }
   }
 }

@@ -34,6 +34,7 @@ namespace DorraLor.FPQuality.Controls.Acceptance
             tbDescription.Text = _acceptance.Description;
             // The tab closes itself when this acceptance is deleted elsewhere.
             EventsProxy.Manager.AcceptanceDeleted += OnAcceptanceDeleted;
+            Disposed += delegate { EventsProxy.Manager.AcceptanceDeleted -= OnAcceptanceDeleted; };
         }
 
         private void OnAcceptanceDeleted(object sender, JobQualityAcceptanceEventArgs e)

@@ -39,6 +39,7 @@ namespace DorraLor.FPQuality.Controls.Acceptance
             bsAcceptances.DataSource = acceptanceCollection;
             EventsProxy proxy = EventsProxy.Manager;
             proxy.AcceptanceAccepted += new JobQualityAcceptanceEventHandler(OnAcceptanceAccepted);
+            Disposed += delegate { proxy.AcceptanceAccepted -= new JobQualityAcceptanceEventHandler(OnAcceptanceAccepted); };
         }
 
         #endregion

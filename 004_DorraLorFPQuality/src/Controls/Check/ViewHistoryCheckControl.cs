@@ -124,6 +124,7 @@ namespace DorraLor.FPQuality.Controls.Check
             try
             {
                 lvChecks.Items.Clear();
+                lvChecks.Groups.Clear();
                 foreach (string phase in _setCollection.Phases)
                 {
                     foreach (

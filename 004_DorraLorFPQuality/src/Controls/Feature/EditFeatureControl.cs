@@ -47,6 +47,7 @@ namespace DorraLor.FPQuality.Controls.Feature
             // Closes this tab when the same feature is deleted elsewhere. Matching relies on the
             // feature's Equals.
             EventsProxy.Manager.FeatureDeleted += OnFeatureDeleted;
+            Disposed += delegate { EventsProxy.Manager.FeatureDeleted -= OnFeatureDeleted; };
         }
 
         private void OnFeatureDeleted(object sender, JobQualityFeatureEventArgs e)

@@ -394,6 +394,7 @@ namespace DorraLor.FPQuality.Controls.Feature
             EventsProxy proxy = EventsProxy.Manager;
             // Saves made in other tabs reach this list through the shared proxy.
             proxy.FeatureAccepted += new JobQualityFeatureEventHandler(OnFeatureAccepted);
+            Disposed += delegate { proxy.FeatureAccepted -= new JobQualityFeatureEventHandler(OnFeatureAccepted); };
         }
 
         #endregion

@@ -149,6 +149,7 @@ namespace DorraLor.FPQuality.Controls.Jobs
                     // run. Every subscribed List view reloads after any run, including views in
                     // other tabs.
                     EventsProxy.Manager.DLKDriverInvoked += OnDLKDriverInvoked;
+                    Disposed += delegate { EventsProxy.Manager.DLKDriverInvoked -= OnDLKDriverInvoked; };
                     break;
                 case JobManagementType.Import:
                     bindingNavigatorAddNewItem.Visible = true;
@@ -252,6 +253,7 @@ namespace DorraLor.FPQuality.Controls.Jobs
                         finally
                         {
                             Cursor = Cursors.Default;
+                            if (process != null) process.Dispose();
                         }
                     }
                 }
@@ -289,6 +291,7 @@ namespace DorraLor.FPQuality.Controls.Jobs
                         finally
                         {
                             Cursor = Cursors.Default;
+                            if (process != null) process.Dispose();
                         }
                     }
                 }
@@ -322,6 +325,7 @@ namespace DorraLor.FPQuality.Controls.Jobs
                     finally
                     {
                         Cursor = Cursors.Default;
+                        if (process != null) process.Dispose();
                     }
                 }
             }

@@ -45,6 +45,7 @@ namespace DorraLor.FPQuality.Controls.Plan
             
             // Closes this tab when the plan it edits is deleted elsewhere.
             EventsProxy.Manager.PlanDeleted += OnPlanDeleted;
+            Disposed += delegate { EventsProxy.Manager.PlanDeleted -= OnPlanDeleted; };
         }
 
         void OnPlanDeleted(object sender, JobQualityPlanEventArgs e)
@@ -173,9 +174,10 @@ namespace DorraLor.FPQuality.Controls.Plan
 		            }
 		            catch
 		            {
-                        // The failure is swallowed and the placeholder restored, so a later expand
-                        // tries the load again.
+                        // The placeholder is restored, so a later expand tries the load again, and
+                        // the failure goes on to the expand handler, which shows it and cancels.
                         phaseNode.Reset();
+                        throw;
 		            }
 		        }
 		    }

@@ -44,11 +44,13 @@ namespace DorraLor.FPQuality.Controls.Sampling
             // description here enables Accept.
             tbDescription.Text = _sampling.Description;
             // Frequency is held as a fraction and shown as a whole percentage: 0.25 shows as 25,
-            // and 0.257 is truncated to 25. The spinner keeps its default range of 0 to 100, so a
-            // fraction above 1 makes this assignment throw.
-            nudFrequency.Value = (int)(_sampling.Frequency * 100);
+            // and 0.257 is truncated to 25. The product is taken in decimal, so a stored 0.29 shows
+            // as 29. The spinner keeps its default range of 0 to 100, so a fraction above 1 makes
+            // this assignment throw.
+            nudFrequency.Value = (int)((decimal)_sampling.Frequency * 100);
 
             EventsProxy.Manager.SamplingDeleted += OnSamplingDeleted;
+            Disposed += delegate { EventsProxy.Manager.SamplingDeleted -= OnSamplingDeleted; };
         }
 
         private void OnSamplingDeleted(object sender, JobQualitySamplingEventArgs e)
