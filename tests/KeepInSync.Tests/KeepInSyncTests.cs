@@ -242,6 +242,52 @@ namespace KeepInSync.Tests
         }
 
         [Fact]
+        public void BasicConfigurationStaysOpenWhenItsSaveFails()
+        {
+            string config = ConfigurationManager.ConfigFileFullPath;
+            try
+            {
+                Drive(Field<ToolStripMenuItem>(_tray, "_configurationNotifierFullMenuItem").PerformClick,
+                    f =>
+                    {
+                        if (!Is(f, "BasicConfigurationForm")) return false;
+                        // A folder in the configuration file's place: the save fails.
+                        File.Delete(config);
+                        Directory.CreateDirectory(config);
+                        Find<CheckBox>(f, "_chbEnableBalloon").Checked = false;
+                        return Click(f, "_btnOk");
+                    },
+                    f => IsMessageBox(f) && Close(f),
+                    f => Is(f, "BasicConfigurationForm") && f.DialogResult == DialogResult.None && Click(f, "_btnCancel"));
+            }
+            finally
+            {
+                Directory.Delete(config);
+            }
+        }
+
+        [Fact]
+        public void AListenerFailingOnTheConfigurationChangeDoesNotEndTheProgram()
+        {
+            bool raised = false;
+            KeepInSyncEventHandler failing = (sender, e) => { raised = true; throw new InvalidOperationException("listener failed"); };
+            EventManager.Manager.ConfigurationChanged += failing;
+            try
+            {
+                // Save tells the listeners on a pool thread, out of reach of the caller's catch.
+                ConfigurationManager.Save(ConfigurationManager.Clone());
+                for (DateTime deadline = DateTime.Now.AddSeconds(10); !raised && DateTime.Now < deadline; )
+                    Application.DoEvents();
+                System.Threading.Thread.Sleep(500);
+            }
+            finally
+            {
+                EventManager.Manager.ConfigurationChanged -= failing;
+            }
+            Assert.True(raised);
+        }
+
+        [Fact]
         public void AdvancedConfigurationWithProxyIsSavedReloadedAndCheckedBySignature()
         {
             string repository = Directory.CreateDirectory(Path.Combine(TrayFixture.Root, "repo")).FullName;
@@ -267,7 +313,7 @@ namespace KeepInSync.Tests
                     Find<TextBox>(f, "_txbPort").Text = "3128";
                     Find<CheckBox>(f, "_chbUseAccount").Checked = true;
                     Find<TextBox>(f, "_txbUsername").Text = "proxyuser";
-                    Find<TextBox>(f, "_txbPassword").Text = "proxypass";
+                    Find<TextBox>(f, "_txbPassword").Text = "proxypäss";
                     return Click(f, "_btnOk");
                 },
                 f =>
@@ -297,14 +343,14 @@ namespace KeepInSync.Tests
 
             // The proxy goes to the user's proxy.settings, its password protected.
             string proxyFile = Path.Combine(Program.UserProductDataFolder, "proxy.settings");
-            Assert.DoesNotContain("proxypass", File.ReadAllText(proxyFile));
+            Assert.DoesNotContain("proxypäss", File.ReadAllText(proxyFile));
             ProxyWebRepositoryUserSettings proxy;
             using (FileStream stream = File.OpenRead(proxyFile))
                 proxy = (ProxyWebRepositoryUserSettings)new XmlSerializer(typeof(ProxyWebRepositoryUserSettings)).Deserialize(stream);
             Assert.False(proxy.UseDefault);
             Assert.Equal("http://127.0.0.1:3128", proxy.Proxy);
             Assert.Equal("proxyuser", proxy.Username);
-            Assert.Equal("proxypass", proxy.ClearPassword);
+            Assert.Equal("proxypäss", proxy.ClearPassword);
             Assert.Equal("http://127.0.0.1:3128", saved.Repository.Web.Proxy.Proxy);
 
             // A change made outside KeepInSync breaks the signature, and the file is refused.
@@ -431,6 +477,8 @@ namespace KeepInSync.Tests
                 "[PROCESS.FPQUALITY]\nSTARTPATH=/opt/dorralor\nEXECUTABLE=FPQuality.exe\n[PROCESS.DLKDRV]\nAPPLICATION=DLKDrv\n");
             File.WriteAllText(Path.Combine(Program.CommonCompanyApplicationDataFolder, "driver.inst.ini"),
                 "[INFO]\nVERSION=1.0\n[APPLICATION]\nNAME=DLKDrv\nVERSION=1.0.3.0\n");
+            // A file of another format is passed over; the others still load.
+            File.WriteAllText(Path.Combine(Program.CommonCompanyApplicationDataFolder, "old.inst.ini"), "[APPLICATION]\nNAME=Old\nVERSION=1.0/0\n");
 
             ApplicationInstallationEntry quality = ApplicationInstallationCollection.LoadFromIniFolder()["fpquality"];
             Assert.Equal("2.1/4", quality.Version.ToString());
@@ -479,6 +527,12 @@ namespace KeepInSync.Tests
             Assert.True(ApplicationVersion.Compare(null, version) < 0);
             Assert.Null(ApplicationVersion.CreateFromApplicationVersion("next"));
             Assert.Null(ApplicationVersion.CreateFromKeepInSyncFilename("setup.exe"));
+        }
+
+        [Fact]
+        public void CustomApplicationsDifferingOnlyInCaseAreOneApplication()
+        {
+            Assert.Single(new HashSet<ApplicationCustomizedEntry> { new ApplicationCustomizedEntry("FPQuality"), new ApplicationCustomizedEntry("fpquality") });
         }
     }
 }

@@ -272,18 +272,23 @@ namespace KeepInSyncUpgrade.Tests
 		{
 			_w.Configure();
 			_w.Tray();
-			object manager = World.Field( _w.Form, "_notifierManager" ), balloonLock = World.Field( manager, "_balloonTimer" );
+			object manager = World.Field( _w.Form, "_notifierManager" ), balloonLock = World.Field( manager, "_balloonTimer" ), iconLock = World.Field( manager, "_iconTimer" );
 			// The daemon's thread starts the "upgrade found" balloon (not shown at once) while the UI thread is busy; the
 			// user's double-click then stops it on the UI thread, taking the balloon's lock. Were that lock held by the
-			// daemon's thread waiting for the UI thread, the tray would hang: so the lock is tried first.
+			// daemon's thread waiting for the UI thread, the tray would hang: so the lock is tried first. The same for
+			// the icon's animation and its lock, taken by each tick of its timer on the UI thread.
 			Thread daemon = new Thread( () => manager.GetType().GetMethod( "StartBalloonAnimation", new[] { typeof( string ), typeof( string ), typeof( bool ), typeof( bool ) } )
 				.Invoke( manager, new object[] { "KeepInSync", "Upgrade", false, false } ) );
+			Thread icon = new Thread( () => manager.GetType().GetMethod( "StartIconAnimation" ).Invoke( manager, new object[] { new[] { _w.Form.Icon } } ) );
 			daemon.Start();
+			icon.Start();
 			Thread.Sleep( 500 );
-			bool free = Monitor.TryEnter( balloonLock );
+			bool free = Monitor.TryEnter( balloonLock ), iconFree = Monitor.TryEnter( iconLock );
+			if( iconFree ) Monitor.Exit( iconLock );
 			if( free ) { Monitor.Exit( balloonLock ); manager.GetType().GetMethod( "StopBalloonAnimation" ).Invoke( manager, null ); }
-			_w.Until( () => !daemon.IsAlive, 10 );
+			_w.Until( () => !daemon.IsAlive && !icon.IsAlive, 10 );
 			Assert.True( free, "The daemon's thread holds the balloon's lock while it waits for the UI thread" );
+			Assert.True( iconFree, "The daemon's thread holds the icon's lock while it waits for the UI thread" );
 			Assert.True( ( (System.Windows.Forms.Timer)balloonLock ).Enabled );
 		}
 

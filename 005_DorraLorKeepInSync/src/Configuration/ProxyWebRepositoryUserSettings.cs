@@ -16,7 +16,7 @@ namespace DorraLor.KeepInSync.Configuration
     /// The XML namespace and element name form the layout of proxy.settings on disk. Changing them
     /// stops existing files from deserializing, and Load then falls back to defaults.
     /// </summary>
-    [XmlRoot(Namespace = "urn:schemas-dorralor-com:xml-kisproxy", ElementName = "Proxy", DataType = "string")]
+    [XmlRoot(Namespace = "urn:schemas-dorralor-com:xml-kisproxy", ElementName = "Proxy")]
     public class ProxyWebRepositoryUserSettings : IConfigurationElement
     {
         /// <summary>
@@ -169,7 +169,7 @@ namespace DorraLor.KeepInSync.Configuration
         {
             if (!string.IsNullOrEmpty(password))
             {
-                byte[] cleartextBytes = Encoding.ASCII.GetBytes(password);                            
+                byte[] cleartextBytes = Encoding.UTF8.GetBytes(password);                            
                 byte[] cyphertextBytes = ProtectedData.Protect(cleartextBytes, null, DataProtectionScope.CurrentUser);
                 return Convert.ToBase64String(cyphertextBytes);
             }
@@ -186,7 +186,7 @@ namespace DorraLor.KeepInSync.Configuration
             {
                 byte[] cyphertextBytes = Convert.FromBase64String(password);
                 byte[] cleartextBytes = ProtectedData.Unprotect(cyphertextBytes, null, DataProtectionScope.CurrentUser);
-                return Encoding.ASCII.GetString(cleartextBytes);
+                return Encoding.UTF8.GetString(cleartextBytes);
             }
             return string.Empty;
         }

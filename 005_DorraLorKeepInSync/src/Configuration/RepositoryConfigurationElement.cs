@@ -71,6 +71,7 @@ namespace DorraLor.KeepInSync.Configuration
             RepositoryConfigurationElement element = new RepositoryConfigurationElement();
 
             element.Type = this.Type;
+            element._continueOnFailedTestConnection = this._continueOnFailedTestConnection;
             element.Web = (WebRepositoryConfigurationElement)this.Web.Clone();
             element.Folder = (FolderRepositoryConfigurationElement)this.Folder.Clone();
 

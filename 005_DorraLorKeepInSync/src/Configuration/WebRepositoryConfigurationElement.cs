@@ -71,7 +71,7 @@ namespace DorraLor.KeepInSync.Configuration
                 }
 
                 Array.Copy(input, 1, output, 0, output.Length);
-                return Encoding.ASCII.GetString(output);
+                return Encoding.UTF8.GetString(output);
             }
             return String.Empty;
         }
@@ -80,7 +80,7 @@ namespace DorraLor.KeepInSync.Configuration
         {
             if (!String.IsNullOrEmpty(password))
             {
-                Byte[] input = Encoding.ASCII.GetBytes(password);
+                Byte[] input = Encoding.UTF8.GetBytes(password);
                 Byte[] output = new Byte[input.Length + 1];
                 Random random = new Random();
 

@@ -25,7 +25,7 @@ namespace DorraLor.KeepInSync.Daemons
 
 		private static KeepInSyncDaemon _daemon = null;
 
-		private readonly Dictionary<string, DateTime> _applicationsVerificationTimeStamp = new Dictionary<string, DateTime>();
+		private readonly Dictionary<string, DateTime> _applicationsVerificationTimeStamp = new Dictionary<string, DateTime>(StringComparer.CurrentCultureIgnoreCase);
 
 		private bool _workerTimerRunning = false;
 		private readonly System.Threading.Timer _workerTimer = null;
@@ -456,7 +456,8 @@ namespace DorraLor.KeepInSync.Daemons
 							while (ExistsRunningProcess(entry, out runningProcessEntry, out runninProcess))
 							{
 								FENLERENTracer.TraceEvent(TraceEventType.Information, "Application {0} process ({1}) running", entry.Name, runninProcess.ProcessName);
-								processesKilled.Add(runninProcess.ProcessName);
+								if (!processesKilled.Contains(runninProcess.ProcessName))
+									processesKilled.Add(runninProcess.ProcessName);
 								ApplicationEventArgs ea = new ApplicationEventArgs(entry.Name, entry.Version, runningProcessEntry, e.Configuration.Update.Installation.KillRunningApplication);
 
 								FENLERENTracer.TraceEvent(TraceEventType.Information, "RaiseCloseApplication");
@@ -490,6 +491,10 @@ namespace DorraLor.KeepInSync.Daemons
 										FENLERENTracer.TraceEvent(TraceEventType.Error, "Error closing application {0} process {1}",
 											entry.Name, runningProcessEntry.Name);
 										FENLERENTracer.TraceEvent(TraceEventType.Error, exception);
+										// A process still running that could not be closed fails this installation;
+										// else the loop would find it and ask again forever.
+										if (!runninProcess.HasExited)
+											throw;
 									}
 								}
 							}

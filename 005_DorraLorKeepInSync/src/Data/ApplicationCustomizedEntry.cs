@@ -35,7 +35,7 @@ namespace DorraLor.KeepInSync.Data {
         }
 
         public override int GetHashCode() {
-            return Name.GetHashCode();
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode( Name );
         }
 
         public int CompareTo( ApplicationCustomizedEntry other ) {

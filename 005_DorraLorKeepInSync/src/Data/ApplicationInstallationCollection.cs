@@ -2,7 +2,9 @@ namespace DorraLor.KeepInSync.Data
 {
     using System;
     using System.Collections.Generic;
+    using System.Diagnostics;
     using System.IO;
+    using DorraLor.Core.Diagnostics;
 
     public class ApplicationInstallationCollection : List<ApplicationInstallationEntry>
     {
@@ -20,7 +22,17 @@ namespace DorraLor.KeepInSync.Data
                 ApplicationInstallationEntry e;
                 foreach (String f in Directory.GetFiles(path, searchPattern, SearchOption.TopDirectoryOnly))
                 {
-                    entry = ApplicationInstallationEntry.LoadFromIni(f);
+                    // A file of an unknown format, or one that cannot be read, is skipped so that the
+                    // other installations still load.
+                    try
+                    {
+                        entry = ApplicationInstallationEntry.LoadFromIni(f);
+                    }
+                    catch (Exception ex)
+                    {
+                        FENLERENTracer.TraceEvent(TraceEventType.Error, ex);
+                        continue;
+                    }
                     if (entry != null)
                     {
                         index = coll.IndexOf(entry.Name);

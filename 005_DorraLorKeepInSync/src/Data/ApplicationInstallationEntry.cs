@@ -133,7 +133,7 @@ namespace DorraLor.KeepInSync.Data
         }
         /// <summary>
         /// Equality is case-insensitive on the name plus version equality; GetHashCode hashes
-        /// ToString, so names differing only in case may hash differently while being equal.
+        /// ToString ignoring case as well.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -148,7 +148,7 @@ namespace DorraLor.KeepInSync.Data
 
         public override int GetHashCode()
         {
-            return ToString().GetHashCode();
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(ToString());
         }
         #endregion
     }

@@ -403,12 +403,11 @@ namespace DorraLor.KeepInSync.Data
         }
 
         /// <summary>
-        /// The hash uses the name's casing while Equals ignores case, so entries that differ only
-        /// in name case are equal but hash differently.
+        /// The hash ignores the name's case, as Equals does.
         /// </summary>
         public override int GetHashCode()
         {
-            return this.ToString().GetHashCode();
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(this.ToString());
         }
 
         /// <summary>

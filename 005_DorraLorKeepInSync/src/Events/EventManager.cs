@@ -1,6 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using DorraLor.Core.Diagnostics;
 
 namespace DorraLor.KeepInSync.Events
 {
@@ -74,10 +76,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginConfigurationChanged(object sender, KeepInSyncEventArgs e)
         {
             // Effectively raising the application event
-            if (_configurationChanged != null)
+            KeepInSyncEventHandler handler = _configurationChanged;
+            if (handler != null)
             {
                 // Raise the event
-                _configurationChanged(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -127,8 +130,9 @@ namespace DorraLor.KeepInSync.Events
                 // Every BeginInvoke needs a matching EndInvoke so the call's resources are
                 // released. EndInvoke also rethrows any exception a listener threw. That rethrow
                 // happens inside this callback on the pool thread, after the Raise method has
-                // already returned, so it never reaches the code that raised the event.
-                eh.EndInvoke(result);
+                // already returned, so it never reaches the code that raised the event: it is
+                // traced here, as nothing else would handle it and the process would end.
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -149,10 +153,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginStartUpgrade(object sender, KeepInSyncEventArgs e)
         {
             // Effectively raising the application event
-            if (_startUpgrade != null)
+            KeepInSyncEventHandler handler = _startUpgrade;
+            if (handler != null)
             {
                 // Raise the event
-                _startUpgrade(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -183,7 +188,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -204,10 +209,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginNotConnected(object sender, KeepInSyncEventArgs e)
         {
             // Effectively raising the application event
-            if (_notConnected != null)
+            KeepInSyncEventHandler handler = _notConnected;
+            if (handler != null)
             {
                 // Raise the event
-                _notConnected(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -233,7 +239,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -254,10 +260,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginConnecting(object sender, KeepInSyncEventArgs e)
         {
             // Effectively raising the application event
-            if (_connecting != null)
+            KeepInSyncEventHandler handler = _connecting;
+            if (handler != null)
             {
                 // Raise the event
-                _connecting(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -283,7 +290,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -304,10 +311,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginDownloading(object sender, KeepInSyncEventArgs e)
         {
             // Effectively raising the application event
-            if (_downloading != null)
+            KeepInSyncEventHandler handler = _downloading;
+            if (handler != null)
             {
                 // Raise the event
-                _downloading(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -338,7 +346,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -363,10 +371,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginDownloadingProgress(object sender, DownloadingProgressEventArgs e)
         {
             // Effectively raising the application event
-            if (_downloadingProgress != null)
+            DownloadingProgressEventHandler handler = _downloadingProgress;
+            if (handler != null)
             {
                 // Raise the event
-                _downloadingProgress(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -398,7 +407,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -419,10 +428,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginDistributing(object sender, KeepInSyncEventArgs e)
         {
             // Effectively raising the application event
-            if (_distributing != null)
+            KeepInSyncEventHandler handler = _distributing;
+            if (handler != null)
             {
                 // Raise the event
-                _distributing(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -448,7 +458,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -469,10 +479,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginInstalling(object sender, KeepInSyncEventArgs e)
         {
             // Effectively raising the application event
-            if (_installing != null)
+            KeepInSyncEventHandler handler = _installing;
+            if (handler != null)
             {
                 // Raise the event
-                _installing(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -498,7 +509,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -523,10 +534,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginKeepInSyncUpgradeFoundNotified(object sender, KeepInSyncUpgradeEventArgs e)
         {
             // Effectively raising the application event
-            if (_keepInSyncUpgradeFoundNotified != null)
+            KeepInSyncUpgradeEventHandler handler = _keepInSyncUpgradeFoundNotified;
+            if (handler != null)
             {
                 // Raise the event
-                _keepInSyncUpgradeFoundNotified(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -552,7 +564,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -573,10 +585,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginKeepInSyncUpgradeFound(object sender, KeepInSyncUpgradeEventArgs e)
         {
             // Effectively raising the application event
-            if (_keepInSyncUpgradeFound != null)
+            KeepInSyncUpgradeEventHandler handler = _keepInSyncUpgradeFound;
+            if (handler != null)
             {
                 // Raise the event
-                _keepInSyncUpgradeFound(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -602,7 +615,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -623,10 +636,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginDownloadKeepInSyncUpgrade(object sender, KeepInSyncUpgradeEventArgs e)
         {
             // Effectively raising the application event
-            if (_downloadKeepInSyncUpgrade != null)
+            KeepInSyncUpgradeEventHandler handler = _downloadKeepInSyncUpgrade;
+            if (handler != null)
             {
                 // Raise the event
-                _downloadKeepInSyncUpgrade(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -652,7 +666,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -673,10 +687,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginKeepInSyncUpgradeDownloaded(object sender, KeepInSyncUpgradeEventArgs e)
         {
             // Effectively raising the application event
-            if (_keepInSyncUpgradeDownloaded != null)
+            KeepInSyncUpgradeEventHandler handler = _keepInSyncUpgradeDownloaded;
+            if (handler != null)
             {
                 // Raise the event
-                _keepInSyncUpgradeDownloaded(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -702,7 +717,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -723,10 +738,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginInstallKeepInSyncUpgrade(object sender, KeepInSyncUpgradeEventArgs e)
         {
             // Effectively raising the application event
-            if (_installKeepInSyncUpgrade != null)
+            KeepInSyncUpgradeEventHandler handler = _installKeepInSyncUpgrade;
+            if (handler != null)
             {
                 // Raise the event
-                _installKeepInSyncUpgrade(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -752,7 +768,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -777,10 +793,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginApplicationUpgradeFoundNotified(object sender, ApplicationUpgradeEventArgs e)
         {
             // Effectively raising the application event
-            if (_applicationUpgradeFoundNotified != null)
+            ApplicationUpgradeEventHandler handler = _applicationUpgradeFoundNotified;
+            if (handler != null)
             {
                 // Raise the event
-                _applicationUpgradeFoundNotified(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -806,7 +823,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -827,10 +844,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginApplicationUpgradeFound(object sender, ApplicationUpgradeEventArgs e)
         {
             // Effectively raising the application event
-            if (_applicationUpgradeFound != null)
+            ApplicationUpgradeEventHandler handler = _applicationUpgradeFound;
+            if (handler != null)
             {
                 // Raise the event
-                _applicationUpgradeFound(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -856,7 +874,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -877,10 +895,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginDownloadApplicationUpgrade(object sender, ApplicationUpgradeEventArgs e)
         {
             // Effectively raising the application event
-            if (_downloadApplicationUpgrade != null)
+            ApplicationUpgradeEventHandler handler = _downloadApplicationUpgrade;
+            if (handler != null)
             {
                 // Raise the event
-                _downloadApplicationUpgrade(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -906,7 +925,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -927,10 +946,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginApplicationUpgradeDownloaded(object sender, ApplicationUpgradeEventArgs e)
         {
             // Effectively raising the application event
-            if (_applicationUpgradeDownloaded != null)
+            ApplicationUpgradeEventHandler handler = _applicationUpgradeDownloaded;
+            if (handler != null)
             {
                 // Raise the event
-                _applicationUpgradeDownloaded(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -956,7 +976,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -977,10 +997,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginInstallApplicationUpgrade(object sender, ApplicationUpgradeEventArgs e)
         {
             // Effectively raising the application event
-            if (_installApplicationUpgrade != null)
+            ApplicationUpgradeEventHandler handler = _installApplicationUpgrade;
+            if (handler != null)
             {
                 // Raise the event
-                _installApplicationUpgrade(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -1006,7 +1027,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -1030,10 +1051,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginCloseApplication(object sender, ApplicationEventArgs e)
         {
             // Effectively raising the application event
-            if (_closeApplication != null)
+            ApplicationEventHandler handler = _closeApplication;
+            if (handler != null)
             {
                 // Raise the event
-                _closeApplication(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -1063,7 +1085,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -1087,10 +1109,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginRebootSystem(object sender, RebootEventArgs e)
         {
             // Effectively raising the application event
-            if (_rebootSystem != null)
+            RebootEventHandler handler = _rebootSystem;
+            if (handler != null)
             {
                 // Raise the event
-                _rebootSystem(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -1121,7 +1144,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -1142,10 +1165,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginCompleteUpgrade(object sender, KeepInSyncEventArgs e)
         {
             // Effectively raising the application event
-            if (_completeUpgrade != null)
+            KeepInSyncEventHandler handler = _completeUpgrade;
+            if (handler != null)
             {
                 // Raise the event
-                _completeUpgrade(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -1175,7 +1199,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -1196,10 +1220,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginUpgradeCompleting(object sender, KeepInSyncEventArgs e)
         {
             // Effectively raising the application event
-            if (_upgradeCompleting != null)
+            KeepInSyncEventHandler handler = _upgradeCompleting;
+            if (handler != null)
             {
                 // Raise the event
-                _upgradeCompleting(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -1225,7 +1250,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 
@@ -1246,10 +1271,11 @@ namespace DorraLor.KeepInSync.Events
         private void BeginUpgradeCompleted(object sender, KeepInSyncEventArgs e)
         {
             // Effectively raising the application event
-            if (_upgradeCompleted != null)
+            KeepInSyncEventHandler handler = _upgradeCompleted;
+            if (handler != null)
             {
                 // Raise the event
-                _upgradeCompleted(sender, e);
+                handler(sender, e);
             }
         }
 
@@ -1275,7 +1301,7 @@ namespace DorraLor.KeepInSync.Events
 
             if (eh != null)
             {
-                eh.EndInvoke(result);
+                try { eh.EndInvoke(result); } catch (Exception ex) { FENLERENTracer.TraceEvent(TraceEventType.Error, ex); }
             }
         }
 

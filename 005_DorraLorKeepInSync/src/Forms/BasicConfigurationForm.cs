@@ -80,7 +80,7 @@ namespace DorraLor.KeepInSync.Forms {
             // 
             // _btnOk
             // 
-            this._btnOk.DialogResult = DialogResult.OK;
+            this._btnOk.DialogResult = DialogResult.None;
             this._btnOk.Location = new System.Drawing.Point( 180, 195 );
             this._btnOk.Name = "_btnOk";
             this._btnOk.Size = new System.Drawing.Size( 150, 23 );
@@ -407,11 +407,11 @@ namespace DorraLor.KeepInSync.Forms {
                 }
                 _configuration.Notifier.EnableBalloon = _chbEnableBalloon.Checked;
 
-                // Close runs only after Save returns, so a failed save keeps the dialog open with
-                // the error shown.
+                // The dialog closes with OK only after Save returns, so a failed save keeps the
+                // dialog open with the error shown.
                 ConfigurationManager.Save( _configuration );
 
-                Close();
+                DialogResult = DialogResult.OK;
 
             } catch( Exception exc ) {
                 MGSTracer.TraceEvent( TraceEventType.Error, exc );

@@ -990,7 +990,7 @@ namespace DorraLor.KeepInSync.Forms
         {
             String temp;
 
-            if (BrowseTraceLocation(null, out temp))
+            if (BrowseTraceLocation(_txbTraceCustomLocation.Text, out temp))
             {
                 _txbTraceCustomLocation.Text = temp;
             }

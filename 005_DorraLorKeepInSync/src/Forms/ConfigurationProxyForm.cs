@@ -29,7 +29,7 @@ namespace DorraLor.KeepInSync.Forms {
 
 			// Empty, non-numeric, negative or out-of-range text reverts to the last accepted port;
 			// the revert raises this handler again, and then the text parses.
-			if (!Int32.TryParse(_txbPort.Text, out port) || port < 0) {
+			if (!Int32.TryParse(_txbPort.Text, out port) || port < 0 || port > 65535) {
 				_txbPort.Text = _port.ToString();
 				_txbPort.SelectAll();
 				return;

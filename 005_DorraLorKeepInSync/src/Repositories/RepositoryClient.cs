@@ -90,7 +90,7 @@ namespace DorraLor.KeepInSync.Repositories
             }
         }
 
-        private const string ApplicationRepositoryPattern = @"^.*\.kis.xml";
+        private const string ApplicationRepositoryPattern = @"^.*\.kis\.xml$";
 
         private DownloadingStatus  _downloadingStatus = null;        
 
