@@ -54,7 +54,7 @@ namespace KeepInSyncUpgrade.Tests
 			string path = Environment.GetEnvironmentVariable( "PATH" );
 			if( !path.StartsWith( stubs + ":" ) ) Environment.SetEnvironmentVariable( "PATH", stubs + ":" + path );
 			ResetStatics();
-			FENLERENTranslator.Load( Translator.Resource, new FENLERENTranslator( Path.Combine( Root, "005_DorraLorKeepInSync", "KeepInSync.msg" ), false ) );
+			FENLERENTranslator.Load( Translator.Resource, new FENLERENTranslator( Path.Combine( Root, "DorraLor.KeepInSync", "KeepInSync.msg" ), false ) );
 			_timer.Tick += OnTick;
 			_timer.Start();
 		}
@@ -77,7 +77,7 @@ namespace KeepInSyncUpgrade.Tests
 		public void Configure( params string[] settings )
 		{
 			XmlDocument doc = new XmlDocument();
-			doc.Load( Path.Combine( Root, "005_DorraLorKeepInSync", "setup", "KeepInSync.exe.config" ) );
+			doc.Load( Path.Combine( Root, "DorraLor.KeepInSync", "setup", "KeepInSync.exe.config" ) );
 			XmlElement kis = doc.DocumentElement[ "KeepInSync" ];
 			string[] defaults = { ":enable=false", "Update:type=Custom", "Repository/Folder:path=" + Repository, "Update/Installation:exitapplicationafterkeepinsyncupgrade=false", "Trace:level=" + ( Environment.GetEnvironmentVariable( "KISUPG_TRACE" ) ?? "Off" ) };
 			foreach( string setting in defaults.Concat( settings ) )

@@ -66,5 +66,5 @@ config "$(config "" | openssl dgst -sha1 -binary | base64)" > "$dest/common/Keep
 cat <<EOF
 Sample in $dest. Start KeepInSync on it (from $root):
   PATH="$root/stubs/KeepInSyncSetup:\$PATH" KEEPINSYNC_COMMONDATA="$dest/common" KEEPINSYNC_CACHE="$dest/cache" \\
-    MONO_IOMAP=all mono 005_DorraLorKeepInSync/bin/Debug/KeepInSync.exe
+    MONO_IOMAP=all mono DorraLor.KeepInSync/bin/Debug/KeepInSync.exe
 EOF
