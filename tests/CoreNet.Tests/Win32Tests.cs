@@ -71,8 +71,7 @@ namespace CoreNet.Tests
 			Assert.InRange( new FileInfo( target ).Length, 1, 199999 );
 
 			cancel = true;
-			bool flagCancel = cancel;
-			Assert.Throws<OperationCanceledException>( () => Kernel32.CopyFileEx( source, target, null, IntPtr.Zero, ref flagCancel, CopyFileFlags.None ) );
+			Assert.Throws<OperationCanceledException>( () => Kernel32.CopyFileEx( source, target, null, IntPtr.Zero, ref cancel, CopyFileFlags.None ) );
 			Assert.False( File.Exists( target ) );
 
 			bool noCancel = false;
