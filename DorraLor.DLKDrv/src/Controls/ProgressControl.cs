@@ -123,8 +123,7 @@ namespace DorraLor.DLKDrv.Controls {
         private delegate void SetProgressBarInvoker(double value);
         private void SetProgressBarValue(double value) {
             if (this.InvokeRequired) {
-                SetProgressBarInvoker invoker = new SetProgressBarInvoker(this.SetProgressBarValue);
-                this.Invoke(invoker, value);
+                this.Invoke(new SetProgressBarInvoker(this.SetProgressBarValue), value);
             }
             else {
                 // Truncates. For example, 0.123456 gives 12345.
@@ -135,8 +134,7 @@ namespace DorraLor.DLKDrv.Controls {
         private delegate int GetProgressBarInvoker();
         private int GetProgressBarValue() {
             if (this.InvokeRequired) {
-                GetProgressBarInvoker invoker = new GetProgressBarInvoker(this.GetProgressBarValue);
-                return (Int32)this.Invoke(invoker);
+                return (Int32)this.Invoke(new GetProgressBarInvoker(this.GetProgressBarValue));
             }
             else {
                 return pbProgress.Value;
@@ -145,8 +143,7 @@ namespace DorraLor.DLKDrv.Controls {
 
         private void SetProgressBarPosition(double value) {
             if (this.InvokeRequired) {
-                SetProgressBarInvoker invoker = new SetProgressBarInvoker(this.SetProgressBarPosition);
-                this.Invoke(invoker, value);
+                this.Invoke(new SetProgressBarInvoker(this.SetProgressBarPosition), value);
             }
             else {
                 pbProgress.Value = (int)((_progressStep + value) * _progressStepWindow);
@@ -155,8 +152,7 @@ namespace DorraLor.DLKDrv.Controls {
 
         private int GetProgressBarMaximum() {
             if (this.InvokeRequired) {
-                GetProgressBarInvoker invoker = new GetProgressBarInvoker(this.GetProgressBarMaximum);
-                return (Int32)this.Invoke(invoker);
+                return (Int32)this.Invoke(new GetProgressBarInvoker(this.GetProgressBarMaximum));
             }
             else {
                 return pbProgress.Maximum;
@@ -166,8 +162,7 @@ namespace DorraLor.DLKDrv.Controls {
         private delegate void SetTextInvoker(String text);
         private void SetTitleText(string text) {
             if (this.InvokeRequired) {
-                SetTextInvoker invoker = new SetTextInvoker(this.SetTitleText);
-                this.Invoke(invoker, text);
+                this.Invoke(new SetTextInvoker(this.SetTitleText), text);
             }
             else {
                 // Null is shown as an empty caption.
@@ -178,8 +173,7 @@ namespace DorraLor.DLKDrv.Controls {
         private delegate String GetTextInvoker();
         private String GetTitleText() {
             if (this.InvokeRequired) {
-                GetTextInvoker invoker = new GetTextInvoker(this.GetTitleText);
-                return (String)this.Invoke(invoker);
+                return (String)this.Invoke(new GetTextInvoker(this.GetTitleText));
             }
             else {
                 return lCaption.Text;
@@ -188,8 +182,7 @@ namespace DorraLor.DLKDrv.Controls {
 
         private void SetOperationText(string text) {
             if (this.InvokeRequired) {
-                SetTextInvoker invoker = new SetTextInvoker(this.SetOperationText);
-                this.Invoke(invoker, text);
+                this.Invoke(new SetTextInvoker(this.SetOperationText), text);
             }
             else {
                 lProgress.Text = string.IsNullOrEmpty(text) ? String.Empty : text;
@@ -198,8 +191,7 @@ namespace DorraLor.DLKDrv.Controls {
 
         private String GetOperationText() {
             if (this.InvokeRequired) {
-                GetTextInvoker invoker = new GetTextInvoker(this.GetOperationText);
-                return (String)this.Invoke(invoker);
+                return (String)this.Invoke(new GetTextInvoker(this.GetOperationText));
             }
             else {
                 return lProgress.Text;

@@ -35,8 +35,7 @@ namespace DorraLor.DLKDrv.Forms
 
         protected override void DoWork(object sender, DoWorkEventArgs e)
         {
-            IEnumerable<IJob> jobs = DataProvider.GetJobs(JobStatus.Production);
-            foreach (IJob job in jobs)
+            foreach (IJob job in DataProvider.GetJobs(JobStatus.Production))
                 if (job.EndProductionDate.Date < DateTime.Today)
                     _jobsSelected.Add(job);
             // Oldest end date first; despite its name, the comparer orders by EndProductionDate.
