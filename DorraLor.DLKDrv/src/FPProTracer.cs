@@ -20,17 +20,17 @@ namespace DorraLor.DLKDrv
         private static string FormatException(Exception ex)
         {
             StringBuilder sb = new StringBuilder();
-            Exception understandableEx = ex;
+            Exception currentEx = ex;
             do
             {
-                if (understandableEx != null && !string.IsNullOrEmpty(understandableEx.Message))
+                if (currentEx != null && !string.IsNullOrEmpty(currentEx.Message))
                 {
                     if (sb.Length > 0)
                         sb.Append(' ');
-                    sb.Append(understandableEx.Message);
+                    sb.Append(currentEx.Message);
                 }
-                understandableEx = understandableEx.InnerException;
-            } while (understandableEx != null);
+                currentEx = currentEx.InnerException;
+            } while (currentEx != null);
 
             // Control characters, including CR and LF, become spaces so each entry stays on one
             // line of the log.
