@@ -121,8 +121,8 @@ namespace DorraLor.DLKData
         {
             Name = (string)r[1];
             Description = (string)r[2];
-            Position = ToId(r[3]);
-            PhaseType = (JobQualityPhaseType)ToId(r[4]);
+            Position = ToInt(r[3]);
+            PhaseType = (JobQualityPhaseType)ToInt(r[4]);
         }
     }
 
@@ -149,7 +149,7 @@ namespace DorraLor.DLKData
         public IJobQualityProductionSampling Sampling { get { return Find(ref _sampling, _samplingId); } set { _sampling = value; _samplingId = 0; } }
         public IJobQualityProductionUtensil Utensil { get { return Find(ref _utensil, _utensilId); } set { _utensil = value; _utensilId = 0; } }
 
-        internal int PhaseId { get { return ToId(RefId(_phase, _phaseId)); } }
+        internal int PhaseId { get { return ToInt(RefId(_phase, _phaseId)); } }
 
         internal override string Table { get { return "QUALITYCHECK"; } }
 
@@ -173,14 +173,14 @@ namespace DorraLor.DLKData
         {
             Name = (string)r[1];
             Description = (string)r[2];
-            Position = ToId(r[3]);
-            JobItemType = (JobItemType)ToId(r[4]);
-            _phaseId = ToId(r[5]);
-            _featureId = ToId(r[6]);
-            _documentId = ToId(r[7]);
-            _acceptanceId = ToId(r[8]);
-            _samplingId = ToId(r[9]);
-            _utensilId = ToId(r[10]);
+            Position = ToInt(r[3]);
+            JobItemType = (JobItemType)ToInt(r[4]);
+            _phaseId = ToInt(r[5]);
+            _featureId = ToInt(r[6]);
+            _documentId = ToInt(r[7]);
+            _acceptanceId = ToInt(r[8]);
+            _samplingId = ToInt(r[9]);
+            _utensilId = ToInt(r[10]);
             _phase = null; _feature = null; _document = null; _acceptance = null; _sampling = null; _utensil = null;
         }
     }
@@ -266,8 +266,8 @@ namespace DorraLor.DLKData
         {
             Name = (string)r[1];
             Description = (string)r[2];
-            JobItemType = (JobItemType)ToId(r[3]);
-            Option = (JobQualityPlanOption)ToId(r[4]);
+            JobItemType = (JobItemType)ToInt(r[3]);
+            Option = (JobQualityPlanOption)ToInt(r[4]);
             _checks = null;
         }
     }
@@ -308,7 +308,7 @@ namespace DorraLor.DLKData
         {
             Name = (string)r[1];
             Description = (string)r[2];
-            _nonconformityId = ToId(r[3]);
+            _nonconformityId = ToInt(r[3]);
             _nonconformity = null;
         }
     }

@@ -71,7 +71,7 @@ namespace DorraLor.DLKData
             return id == 0 ? null : (object)id;
         }
 
-        internal static int ToId(object value)
+        internal static int ToInt(object value)
         {
             return value == null ? 0 : Convert.ToInt32(value);
         }
