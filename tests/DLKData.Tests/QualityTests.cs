@@ -239,7 +239,7 @@ namespace DorraLor.DLKData.Tests
             var pressure = NewCheck("Pressure", testing);
             RoundTrip(d => d.GetJobQualityPlan(), d => d.CreateJobQualityPlan(),
                 p => { p.Name = "Pipes"; p.Description = "Pipe plan"; p.JobItemType = JobItemType.Pipe; p.Option = JobQualityPlanOption.OptionDefault; },
-                p => { p.Option = 0; p.JobItemType = JobItemType.Spool; },
+                p => { p.Option = JobQualityPlanOption.None; p.JobItemType = JobItemType.Spool; },
                 p => p.Name + p.Description + p.JobItemType + p.Option);
 
             var plan = _ds.CreateJobQualityPlan();

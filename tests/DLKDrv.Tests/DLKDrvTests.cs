@@ -154,8 +154,9 @@ namespace DorraLor.DLKDrv.Tests
                 IJobQualityProductionPhase phase = ds.CreateJobQualityPhase();
                 phase.Name = "Assembly";
                 phase.Save();
-                foreach (var p in new[] { Tuple.Create("Job default", JobItemType.Undefined, 1, "CJ"), Tuple.Create("Pipe default", JobItemType.Pipe, 1, "CP"),
-                                          Tuple.Create("Pipe special", JobItemType.Pipe, 0, "CP2") })
+                foreach (var p in new[] { Tuple.Create("Job default", JobItemType.Undefined, JobQualityPlanOption.OptionDefault, "CJ"),
+                                          Tuple.Create("Pipe default", JobItemType.Pipe, JobQualityPlanOption.OptionDefault, "CP"),
+                                          Tuple.Create("Pipe special", JobItemType.Pipe, JobQualityPlanOption.None, "CP2") })
                 {
                     IJobQualityProductionCheck check = ds.CreateJobQualityCheck();
                     check.Name = p.Item4;
@@ -165,7 +166,7 @@ namespace DorraLor.DLKDrv.Tests
                     IJobQualityProductionPlan plan = ds.CreateJobQualityPlan();
                     plan.Name = p.Item1;
                     plan.JobItemType = p.Item2;
-                    plan.Option = (JobQualityPlanOption)p.Item3;
+                    plan.Option = p.Item3;
                     plan.AddCheck(new List<IJobQualityProductionCheck> { check });
                     plan.Save();
                 }
