@@ -129,7 +129,7 @@ namespace FppUI_cs
             // Setting SelectedIndex runs comboBox1_Machine_SelectedIndexChanged, which clears the
             // series and the profile codes. For that reason the series list is filled and selected
             // only after the machine.
-            Update_listBox1_Machine();
+            Update_comboBox1_Machine();
 
             if (this.comboBox1_Machine.Items.Count > 0)
             {
@@ -443,18 +443,18 @@ namespace FppUI_cs
 
             if (e.Page == wizardPage5) 
             {
-                Color lightgray= Color.White;
+                Color backColor= Color.White;
             
                 this.textBox5_Machine.Text = WizardInfo.Machine;
-                this.textBox5_Machine.BackColor = lightgray;
+                this.textBox5_Machine.BackColor = backColor;
                 this.textBox5_Serie.Text = WizardInfo.ProfileSerie;
-                this.textBox5_Serie.BackColor = lightgray;
+                this.textBox5_Serie.BackColor = backColor;
                 this.textBox5_FileName.Text =WizardInfo.FileName;
-                this.textBox5_FileName.BackColor =lightgray;
+                this.textBox5_FileName.BackColor =backColor;
                 this.textBox5_FileDescr.Text = WizardInfo.FileDescr;
-                this.textBox5_FileDescr.BackColor =lightgray;
+                this.textBox5_FileDescr.BackColor =backColor;
                 this.textBox5_ProfileSerie.Text = WizardInfo.ProfileSerie;
-                this.textBox5_ProfileSerie.BackColor = lightgray;
+                this.textBox5_ProfileSerie.BackColor = backColor;
 
                 // Codes are sorted, then listed by their uppercased part before '|'.
                 WizardInfo.ProfileCodeDescr.Sort();
@@ -479,13 +479,13 @@ namespace FppUI_cs
                     }
                     this.listBox5_ProfileCode.EndUpdate();
                 }
-                this.listBox5_ProfileCode.BackColor = lightgray;
+                this.listBox5_ProfileCode.BackColor = backColor;
 
                 // Shows empty text when no type or code was chosen.
                 this.textBox5_LavCode.Text = (this.CodeLav != null) ? (this.CodeLav.Text) : ("");
-                this.textBox5_LavCode.BackColor = lightgray;
+                this.textBox5_LavCode.BackColor = backColor;
                 this.textBox5_LavTipo.Text = (this.TipoLav != null) ? (this.TipoLav.Text) : ("");
-                this.textBox5_LavTipo.BackColor = lightgray;
+                this.textBox5_LavTipo.BackColor = backColor;
                 if (WizardInfo.MrxNeedQuote == 1)
                 {
                     this.textBox5_LavRelAbs.Text = this.radioButton3_Relativa.Text;
@@ -494,7 +494,7 @@ namespace FppUI_cs
                 {
                     this.textBox5_LavRelAbs.Text = this.radioButton3_Assoluta.Text;
                 }
-                this.textBox5_LavRelAbs.BackColor = lightgray;
+                this.textBox5_LavRelAbs.BackColor = backColor;
                 switch (WizardInfo.MrxSymmetry)
                 {
                     case 0:
@@ -516,7 +516,7 @@ namespace FppUI_cs
                         this.textBox5_Symmetry.Text = "";
                         break;
                 }
-                this.textBox5_Symmetry.BackColor = lightgray;
+                this.textBox5_Symmetry.BackColor = backColor;
 
 
                 Enable_Controls_wizardPage5();
@@ -617,10 +617,10 @@ namespace FppUI_cs
             }
 
 
-            StringBuilder s = new StringBuilder(256);
-            StringBuilder n = new StringBuilder(256);
-            StringBuilder v = new StringBuilder(256);
-            StringBuilder w = new StringBuilder(256);
+            StringBuilder opName = new StringBuilder(256);
+            StringBuilder opDescr = new StringBuilder(256);
+            StringBuilder paramName = new StringBuilder(256);
+            StringBuilder paramValue = new StringBuilder(256);
             int start = 0;
 
             // Every variant is cleared, including those not read below, so no rows from a
@@ -644,18 +644,18 @@ namespace FppUI_cs
                 if (wizardSymmetryTypeList.Contains (str)) 
                 {
                     myindex = WizardInfo.SymmetryType.IndexOf(str);
-                    ret1 = FileMRX.MRX_Edit_GetSymmetryInfo_First(str, ref start, s, n, v, w);
+                    ret1 = FileMRX.MRX_Edit_GetSymmetryInfo_First(str, ref start, opName, opDescr, paramName, paramValue);
                     while (ret1 == 1)
                     {
                         // start is stored as "1" or "0", the form that the page-4 code compares
                         // against.
                         WizardInfo.OpStart [myindex].Add(start == 1 ? "1" : "0");
-                        WizardInfo.OpName[myindex].Add (s.ToString());
-                        WizardInfo.OpDescr[myindex].Add(n.ToString());
-                        WizardInfo.ParamName[myindex].Add(v.ToString());
-                        WizardInfo.ParamValue[myindex].Add(w.ToString());
+                        WizardInfo.OpName[myindex].Add (opName.ToString());
+                        WizardInfo.OpDescr[myindex].Add(opDescr.ToString());
+                        WizardInfo.ParamName[myindex].Add(paramName.ToString());
+                        WizardInfo.ParamValue[myindex].Add(paramValue.ToString());
 
-                        ret1 = FileMRX.MRX_Edit_GetSymmetryInfo_Next(ref start, s, n, v, w);
+                        ret1 = FileMRX.MRX_Edit_GetSymmetryInfo_Next(ref start, opName, opDescr, paramName, paramValue);
                     }
                 }
             }
@@ -858,7 +858,7 @@ namespace FppUI_cs
         /// <summary>
         /// Elenco mnemonici delle macchine disponibili
         /// </summary>
-        private void Update_listBox1_Machine()
+        private void Update_comboBox1_Machine()
         {
             // Merges machine names from the configuration and from the PVC list. Names are
             // uppercased, empty entries dropped, each kept once and sorted. Example: "A|B" and
@@ -1745,18 +1745,18 @@ namespace FppUI_cs
             }
             else
             {
-                bool aBool2 = false;
-                bool aBool3 = false;
+                bool operationSelected = false;
+                bool parameterSelected = false;
                 for (int i = 0; i < this.listView4_Operation.Items.Count; i++)
                 {
                     if (this.listView4_Operation.Items[i].Selected)
                     {
-                        aBool2 = true;
+                        operationSelected = true;
                         for (int j = 0; j < this.listView4_Parameter.Items.Count; j++)
                         {
                             if (this.listView4_Parameter.Items[j].Selected)
                             {
-                                aBool3 = true;
+                                parameterSelected = true;
                                 break;
                             }
                         }
@@ -1765,10 +1765,10 @@ namespace FppUI_cs
                     }
                 }
 
-                this.button4_OperationDel.Enabled = aBool2;
-                this.button4_ParameterAdd.Enabled = aBool2;
-                this.button4_ParameterEdit.Enabled = aBool3;
-                this.button4_ParameterDel.Enabled = aBool3;
+                this.button4_OperationDel.Enabled = operationSelected;
+                this.button4_ParameterAdd.Enabled = operationSelected;
+                this.button4_ParameterEdit.Enabled = parameterSelected;
+                this.button4_ParameterDel.Enabled = parameterSelected;
             }
 
             wizardPage4.AllowNext = aBool;
