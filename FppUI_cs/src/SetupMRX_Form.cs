@@ -520,16 +520,16 @@ namespace FppUI_cs
                 return;
             }
             OperCode = "";
-            string x = listView_Operation.Items[SelectedIndex].Tag.ToString();
+            string line = listView_Operation.Items[SelectedIndex].Tag.ToString();
 
-            int idx = x.IndexOf('|');
+            int idx = line.IndexOf('|');
             if (idx >= 0)
             {
-                OperCode = x.Substring(0, idx).ToUpper().Trim();
+                OperCode = line.Substring(0, idx).ToUpper().Trim();
             }
             else
             {
-                OperCode = x.ToUpper().Trim();
+                OperCode = line.ToUpper().Trim();
             }
             Msg = string.Format("Vuoi eliminare l'Operazione [{0}]?", OperCode);
             Title = "Cancella Operazione";
