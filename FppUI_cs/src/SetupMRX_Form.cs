@@ -285,7 +285,7 @@ namespace FppUI_cs
             bool Enable = true;
             for (int i = 0; i < MachinesConf.Length; ++i)
             {
-                if (MachinesConf[i].ToString().Equals(listBox_Machine.SelectedItem.ToString()) == true)
+                if (MachinesConf[i].Equals(listBox_Machine.SelectedItem.ToString()) == true)
                 {
                     Enable = false;
                     break;

@@ -1864,8 +1864,8 @@ namespace FppUI_cs
 
             if (selectOperation_Form.DialogResult == DialogResult.OK)
             {
-                sMySelectedOperationName = selectOperation_Form.SelectedOperationName.ToString().ToUpper().Trim();
-                sMySelectedOperationDescr = selectOperation_Form.SelectedOperationDescr.ToString().Trim();
+                sMySelectedOperationName = selectOperation_Form.SelectedOperationName.ToUpper().Trim();
+                sMySelectedOperationDescr = selectOperation_Form.SelectedOperationDescr.Trim();
 
                 
                 // A new operation is appended as a start row with an empty placeholder parameter
@@ -2101,8 +2101,8 @@ namespace FppUI_cs
             if (selectParameter_Form.DialogResult == DialogResult.OK)
             {
 
-                sMySelectedParameter = selectParameter_Form.SelectedParameterName.ToString();
-                sMySelectedValue = selectParameter_Form.SelectedParameterValue.ToString().ToUpper().Trim();
+                sMySelectedParameter = selectParameter_Form.SelectedParameterName;
+                sMySelectedValue = selectParameter_Form.SelectedParameterValue.ToUpper().Trim();
 
                 if (sMySelectedParameter.Length > 0 && sMySelectedValue.Length > 0)
                 {
@@ -2232,8 +2232,8 @@ namespace FppUI_cs
 
             if (selectParameter_Form.DialogResult == DialogResult.OK)
             {
-                sMySelectedParameter = selectParameter_Form.SelectedParameterName.ToString();
-                sMySelectedValue = selectParameter_Form.SelectedParameterValue.ToString().ToUpper().Trim();
+                sMySelectedParameter = selectParameter_Form.SelectedParameterName;
+                sMySelectedValue = selectParameter_Form.SelectedParameterValue.ToUpper().Trim();
 
                 if (sMySelectedParameter.Length > 0 && sMySelectedValue.Length > 0)
                 {
@@ -2431,9 +2431,7 @@ namespace FppUI_cs
         /// </summary>
         private void Enable_Controls_wizardPage5()
         {
-            bool aBool = true;
-
-            wizardPage5.AllowNext = aBool;
+            wizardPage5.AllowNext = true;
         }
         #endregion
 
