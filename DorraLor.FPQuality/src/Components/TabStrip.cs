@@ -68,9 +68,9 @@ namespace DorraLor.FPQuality.Components
             TabStripItemCollection results = new TabStripItemCollection();
 
             TabStripItem item;
-            foreach (FATabStripItem fAtem in this.Items)
+            foreach (FATabStripItem faItem in this.Items)
             {
-                item = fAtem as TabStripItem;
+                item = faItem as TabStripItem;
 
                 if (item != null && item.Type == type) results.Add(item);
             }
@@ -87,9 +87,9 @@ namespace DorraLor.FPQuality.Components
         {
             TabStripItem item = null;
 
-            foreach (FATabStripItem fAtem in this.Items)
+            foreach (FATabStripItem faItem in this.Items)
             {
-                item = fAtem as TabStripItem;
+                item = faItem as TabStripItem;
 
                 if (item != null && item.Type == type) break;
                 else item = null;
@@ -107,9 +107,9 @@ namespace DorraLor.FPQuality.Components
         {
             TabStripItem item = null;
 
-            foreach (FATabStripItem fAtem in this.Items)
+            foreach (FATabStripItem faItem in this.Items)
             {
-                item = fAtem as TabStripItem;
+                item = faItem as TabStripItem;
 
                 if (item != null && item.DisplayControl == control) break;
                 else item = null;
@@ -128,9 +128,9 @@ namespace DorraLor.FPQuality.Components
             List<TabStripItem> colTabs = new List<TabStripItem>();
 
             TabStripItem item;
-            foreach (FATabStripItem fAtem in this.Items)
+            foreach (FATabStripItem faItem in this.Items)
             {
-                item = fAtem as TabStripItem;
+                item = faItem as TabStripItem;
 
                 if (item != null && item.Type == type) colTabs.Add(item);
             }
@@ -147,13 +147,13 @@ namespace DorraLor.FPQuality.Components
         public void CloseTab(System.Windows.Forms.Control control)
         {
             TabStripItem item;
-            foreach (FATabStripItem fAtem in this.Items)
+            foreach (FATabStripItem faItem in this.Items)
             {
-                item = fAtem as TabStripItem;
+                item = faItem as TabStripItem;
 
                 if (item != null && item.DisplayControl == control)
                 {
-                    this.RemoveTab(fAtem);
+                    this.RemoveTab(faItem);
                     break;
                 }
             }
