@@ -33,31 +33,31 @@ namespace DorraLor.FPQuality.DataSources
             /// </summary>
             private int Compare(JobDataSource x, JobDataSource y)
             {
-                IJob ij = x.Source;
-                IJob rj = y.Source;
+                IJob xJob = x.Source;
+                IJob yJob = y.Source;
 
                 //testing for the states
-                if (ij.Status == JobStatus.Production)
+                if (xJob.Status == JobStatus.Production)
                 {
-                    if (rj.Status == JobStatus.Production)
-                        return string.Compare(ij.Name, rj.Name, true);
+                    if (yJob.Status == JobStatus.Production)
+                        return string.Compare(xJob.Name, yJob.Name, true);
                     return -1;
                 }
                 else
                 {
-                    if (rj.Status == JobStatus.Production)
+                    if (yJob.Status == JobStatus.Production)
                         return 1;
                 }
 
                 //testing for the end production date
-                int civ = DateTime.Compare(ij.EndProductionDate, rj.EndProductionDate);
-                if (civ == 0)
+                int result = DateTime.Compare(xJob.EndProductionDate, yJob.EndProductionDate);
+                if (result == 0)
                 {
-                    return string.Compare(ij.Name, rj.Name, true);
+                    return string.Compare(xJob.Name, yJob.Name, true);
                 }
                 else
                 {
-                    return civ;
+                    return result;
                 }
             }
 
