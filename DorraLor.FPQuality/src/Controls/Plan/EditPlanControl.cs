@@ -127,7 +127,7 @@ namespace DorraLor.FPQuality.Controls.Plan
                     _plan.JobItemType = (cbTypology.SelectedItem as JobItemTypeDescriptor).Type;
 					// Option is rebuilt from the checkbox alone, which clears any other flags the
 					// plan carried.
-					_plan.Option = 0;
+					_plan.Option = JobQualityPlanOption.None;
                     if (cOptionDefault.Checked) _plan.Option |= JobQualityPlanOption.OptionDefault;
 
                     // Save comes before the event and the close. If it throws, the tab stays open
