@@ -200,8 +200,7 @@ namespace DorraLor.FPQuality
             }
             catch (Exception ex)
             {
-                string strMsg = "An error occurs loading the language file";
-                throw new FENLERENException(strMsg, ex);
+                throw new FENLERENException("An error occurs loading the language file", ex);
             }
         }
 

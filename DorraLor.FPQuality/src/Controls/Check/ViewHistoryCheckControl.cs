@@ -35,10 +35,7 @@ namespace DorraLor.FPQuality.Controls.Check
                 // empty caption instead of an exception.
                 try
                 {
-                    string msgCode = ControlLabelPrefix + "CAPTION";
-                    Translator.Argument[] arguments =
-                        new[] {new Translator.Argument("JOB", _job.Name)};
-                    retValue = Translator.Run(msgCode, arguments);
+                    retValue = Translator.Run(ControlLabelPrefix + "CAPTION", new Translator.Argument("JOB", _job.Name));
                 }
                 catch
                 {
