@@ -1,4 +1,4 @@
-// Namespaces the sources import but take no member from yet (ViewFeatureControl.cs,
+// Namespaces the sources import but take no member from (ViewFeatureControl.cs,
 // MainForm.Designer.cs).
 namespace DorraLor.FPQuality.Utilities { }
 namespace DorraLor.FPQuality.CommandLineManagement { }
