@@ -44,15 +44,15 @@ namespace DorraLor.FPQuality.Controls.Feature
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ViewFeatureControl));
-            System.Windows.Forms.ToolStripButton bindingNavigatorAddNewItem1 = new System.Windows.Forms.ToolStripButton();
-            System.Windows.Forms.ToolStripLabel bindingNavigatorCountItem1 = new System.Windows.Forms.ToolStripLabel();
-            System.Windows.Forms.ToolStripButton bindingNavigatorMoveFirstItem1 = new System.Windows.Forms.ToolStripButton();
-            System.Windows.Forms.ToolStripButton bindingNavigatorMovePreviousItem1 = new System.Windows.Forms.ToolStripButton();
+            System.Windows.Forms.ToolStripButton bindingNavigatorAddNewItem = new System.Windows.Forms.ToolStripButton();
+            System.Windows.Forms.ToolStripLabel bindingNavigatorCountItem = new System.Windows.Forms.ToolStripLabel();
+            System.Windows.Forms.ToolStripButton bindingNavigatorMoveFirstItem = new System.Windows.Forms.ToolStripButton();
+            System.Windows.Forms.ToolStripButton bindingNavigatorMovePreviousItem = new System.Windows.Forms.ToolStripButton();
             System.Windows.Forms.ToolStripSeparator bindingNavigatorSeparator = new System.Windows.Forms.ToolStripSeparator();
-            System.Windows.Forms.ToolStripTextBox bindingNavigatorPositionItem2 = new System.Windows.Forms.ToolStripTextBox();
+            System.Windows.Forms.ToolStripTextBox bindingNavigatorPositionItem = new System.Windows.Forms.ToolStripTextBox();
             System.Windows.Forms.ToolStripSeparator bindingNavigatorSeparator1 = new System.Windows.Forms.ToolStripSeparator();
-            System.Windows.Forms.ToolStripButton bindingNavigatorMoveNextItem1 = new System.Windows.Forms.ToolStripButton();
-            System.Windows.Forms.ToolStripButton bindingNavigatorMoveLastItem1 = new System.Windows.Forms.ToolStripButton();
+            System.Windows.Forms.ToolStripButton bindingNavigatorMoveNextItem = new System.Windows.Forms.ToolStripButton();
+            System.Windows.Forms.ToolStripButton bindingNavigatorMoveLastItem = new System.Windows.Forms.ToolStripButton();
             System.Windows.Forms.ToolStripSeparator bindingNavigatorSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle2 = new System.Windows.Forms.DataGridViewCellStyle();
             this.bnFeatures = new System.Windows.Forms.BindingNavigator(this.components);
@@ -71,78 +71,78 @@ namespace DorraLor.FPQuality.Controls.Feature
             ((System.ComponentModel.ISupportInitialize)(this.dgvFeatures)).BeginInit();
             this.SuspendLayout();
             // 
-            // bindingNavigatorAddNewItem1
+            // bindingNavigatorAddNewItem
             // 
-            bindingNavigatorAddNewItem1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            bindingNavigatorAddNewItem1.Image = ((System.Drawing.Image)(resources.GetObject("bindingNavigatorAddNewItem.Image")));
-            bindingNavigatorAddNewItem1.Name = "bindingNavigatorAddNewItem";
-            bindingNavigatorAddNewItem1.RightToLeftAutoMirrorImage = true;
-            bindingNavigatorAddNewItem1.Size = new System.Drawing.Size(23, 22);
-            bindingNavigatorAddNewItem1.Text = "BNBTNADDNEWITEM";
-            bindingNavigatorAddNewItem1.Click += new System.EventHandler(this.bindingNavigatorAddNewItem_Click);
+            bindingNavigatorAddNewItem.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            bindingNavigatorAddNewItem.Image = ((System.Drawing.Image)(resources.GetObject("bindingNavigatorAddNewItem.Image")));
+            bindingNavigatorAddNewItem.Name = "bindingNavigatorAddNewItem";
+            bindingNavigatorAddNewItem.RightToLeftAutoMirrorImage = true;
+            bindingNavigatorAddNewItem.Size = new System.Drawing.Size(23, 22);
+            bindingNavigatorAddNewItem.Text = "BNBTNADDNEWITEM";
+            bindingNavigatorAddNewItem.Click += new System.EventHandler(this.bindingNavigatorAddNewItem_Click);
             // 
-            // bindingNavigatorCountItem1
+            // bindingNavigatorCountItem
             // 
-            bindingNavigatorCountItem1.Name = "bindingNavigatorCountItem";
-            bindingNavigatorCountItem1.Size = new System.Drawing.Size(30, 22);
-            bindingNavigatorCountItem1.Text = "/ {0}";
-            bindingNavigatorCountItem1.ToolTipText = "BNLBLCOUNTITEM";
+            bindingNavigatorCountItem.Name = "bindingNavigatorCountItem";
+            bindingNavigatorCountItem.Size = new System.Drawing.Size(30, 22);
+            bindingNavigatorCountItem.Text = "/ {0}";
+            bindingNavigatorCountItem.ToolTipText = "BNLBLCOUNTITEM";
             // 
-            // bindingNavigatorMoveFirstItem1
+            // bindingNavigatorMoveFirstItem
             // 
-            bindingNavigatorMoveFirstItem1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            bindingNavigatorMoveFirstItem1.Image = ((System.Drawing.Image)(resources.GetObject("bindingNavigatorMoveFirstItem.Image")));
-            bindingNavigatorMoveFirstItem1.Name = "bindingNavigatorMoveFirstItem";
-            bindingNavigatorMoveFirstItem1.RightToLeftAutoMirrorImage = true;
-            bindingNavigatorMoveFirstItem1.Size = new System.Drawing.Size(23, 22);
-            bindingNavigatorMoveFirstItem1.Text = "BNBTNMOVEFIRSTITEM";
+            bindingNavigatorMoveFirstItem.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            bindingNavigatorMoveFirstItem.Image = ((System.Drawing.Image)(resources.GetObject("bindingNavigatorMoveFirstItem.Image")));
+            bindingNavigatorMoveFirstItem.Name = "bindingNavigatorMoveFirstItem";
+            bindingNavigatorMoveFirstItem.RightToLeftAutoMirrorImage = true;
+            bindingNavigatorMoveFirstItem.Size = new System.Drawing.Size(23, 22);
+            bindingNavigatorMoveFirstItem.Text = "BNBTNMOVEFIRSTITEM";
             // 
-            // bindingNavigatorMovePreviousItem1
+            // bindingNavigatorMovePreviousItem
             // 
-            bindingNavigatorMovePreviousItem1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            bindingNavigatorMovePreviousItem1.Image = ((System.Drawing.Image)(resources.GetObject("bindingNavigatorMovePreviousItem.Image")));
-            bindingNavigatorMovePreviousItem1.Name = "bindingNavigatorMovePreviousItem";
-            bindingNavigatorMovePreviousItem1.RightToLeftAutoMirrorImage = true;
-            bindingNavigatorMovePreviousItem1.Size = new System.Drawing.Size(23, 22);
-            bindingNavigatorMovePreviousItem1.Text = "BNBTNMOVEPREVIOUSITEM";
+            bindingNavigatorMovePreviousItem.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            bindingNavigatorMovePreviousItem.Image = ((System.Drawing.Image)(resources.GetObject("bindingNavigatorMovePreviousItem.Image")));
+            bindingNavigatorMovePreviousItem.Name = "bindingNavigatorMovePreviousItem";
+            bindingNavigatorMovePreviousItem.RightToLeftAutoMirrorImage = true;
+            bindingNavigatorMovePreviousItem.Size = new System.Drawing.Size(23, 22);
+            bindingNavigatorMovePreviousItem.Text = "BNBTNMOVEPREVIOUSITEM";
             // 
             // bindingNavigatorSeparator
             // 
             bindingNavigatorSeparator.Name = "bindingNavigatorSeparator";
             bindingNavigatorSeparator.Size = new System.Drawing.Size(6, 25);
             // 
-            // bindingNavigatorPositionItem2
+            // bindingNavigatorPositionItem
             // 
-            bindingNavigatorPositionItem2.AccessibleName = "Posizione";
-            bindingNavigatorPositionItem2.AutoSize = false;
-            bindingNavigatorPositionItem2.Name = "bindingNavigatorPositionItem";
-            bindingNavigatorPositionItem2.Size = new System.Drawing.Size(50, 21);
-            bindingNavigatorPositionItem2.Text = "0";
-            bindingNavigatorPositionItem2.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            bindingNavigatorPositionItem2.ToolTipText = "BNTBXPOSITIONITEM";
+            bindingNavigatorPositionItem.AccessibleName = "Posizione";
+            bindingNavigatorPositionItem.AutoSize = false;
+            bindingNavigatorPositionItem.Name = "bindingNavigatorPositionItem";
+            bindingNavigatorPositionItem.Size = new System.Drawing.Size(50, 21);
+            bindingNavigatorPositionItem.Text = "0";
+            bindingNavigatorPositionItem.TextBoxTextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            bindingNavigatorPositionItem.ToolTipText = "BNTBXPOSITIONITEM";
             // 
             // bindingNavigatorSeparator1
             // 
             bindingNavigatorSeparator1.Name = "bindingNavigatorSeparator1";
             bindingNavigatorSeparator1.Size = new System.Drawing.Size(6, 25);
             // 
-            // bindingNavigatorMoveNextItem1
+            // bindingNavigatorMoveNextItem
             // 
-            bindingNavigatorMoveNextItem1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            bindingNavigatorMoveNextItem1.Image = ((System.Drawing.Image)(resources.GetObject("bindingNavigatorMoveNextItem.Image")));
-            bindingNavigatorMoveNextItem1.Name = "bindingNavigatorMoveNextItem";
-            bindingNavigatorMoveNextItem1.RightToLeftAutoMirrorImage = true;
-            bindingNavigatorMoveNextItem1.Size = new System.Drawing.Size(23, 22);
-            bindingNavigatorMoveNextItem1.Text = "BNBTNMOVENEXTITEM";
+            bindingNavigatorMoveNextItem.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            bindingNavigatorMoveNextItem.Image = ((System.Drawing.Image)(resources.GetObject("bindingNavigatorMoveNextItem.Image")));
+            bindingNavigatorMoveNextItem.Name = "bindingNavigatorMoveNextItem";
+            bindingNavigatorMoveNextItem.RightToLeftAutoMirrorImage = true;
+            bindingNavigatorMoveNextItem.Size = new System.Drawing.Size(23, 22);
+            bindingNavigatorMoveNextItem.Text = "BNBTNMOVENEXTITEM";
             // 
-            // bindingNavigatorMoveLastItem1
+            // bindingNavigatorMoveLastItem
             // 
-            bindingNavigatorMoveLastItem1.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            bindingNavigatorMoveLastItem1.Image = ((System.Drawing.Image)(resources.GetObject("bindingNavigatorMoveLastItem.Image")));
-            bindingNavigatorMoveLastItem1.Name = "bindingNavigatorMoveLastItem";
-            bindingNavigatorMoveLastItem1.RightToLeftAutoMirrorImage = true;
-            bindingNavigatorMoveLastItem1.Size = new System.Drawing.Size(23, 22);
-            bindingNavigatorMoveLastItem1.Text = "BNBTNMOVELASTITEM";
+            bindingNavigatorMoveLastItem.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            bindingNavigatorMoveLastItem.Image = ((System.Drawing.Image)(resources.GetObject("bindingNavigatorMoveLastItem.Image")));
+            bindingNavigatorMoveLastItem.Name = "bindingNavigatorMoveLastItem";
+            bindingNavigatorMoveLastItem.RightToLeftAutoMirrorImage = true;
+            bindingNavigatorMoveLastItem.Size = new System.Drawing.Size(23, 22);
+            bindingNavigatorMoveLastItem.Text = "BNBTNMOVELASTITEM";
             // 
             // bindingNavigatorSeparator2
             // 
@@ -153,30 +153,30 @@ namespace DorraLor.FPQuality.Controls.Feature
             // 
             this.bnFeatures.AddNewItem = null;
             this.bnFeatures.BindingSource = this.bsFeatures;
-            this.bnFeatures.CountItem = bindingNavigatorCountItem1;
+            this.bnFeatures.CountItem = bindingNavigatorCountItem;
             this.bnFeatures.CountItemFormat = "/ {0}";
             this.bnFeatures.DeleteItem = null;
             this.bnFeatures.Dock = System.Windows.Forms.DockStyle.None;
             this.bnFeatures.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-            bindingNavigatorMoveFirstItem1,
-            bindingNavigatorMovePreviousItem1,
+            bindingNavigatorMoveFirstItem,
+            bindingNavigatorMovePreviousItem,
             bindingNavigatorSeparator,
-            bindingNavigatorPositionItem2,
-            bindingNavigatorCountItem1,
+            bindingNavigatorPositionItem,
+            bindingNavigatorCountItem,
             bindingNavigatorSeparator1,
-            bindingNavigatorMoveNextItem1,
-            bindingNavigatorMoveLastItem1,
+            bindingNavigatorMoveNextItem,
+            bindingNavigatorMoveLastItem,
             bindingNavigatorSeparator2,
-            bindingNavigatorAddNewItem1,
+            bindingNavigatorAddNewItem,
             this.bindingNavigatorDeleteItem,
             this.bindingNavigatorEditItem});
             this.bnFeatures.Location = new System.Drawing.Point(3, 0);
-            this.bnFeatures.MoveFirstItem = bindingNavigatorMoveFirstItem1;
-            this.bnFeatures.MoveLastItem = bindingNavigatorMoveLastItem1;
-            this.bnFeatures.MoveNextItem = bindingNavigatorMoveNextItem1;
-            this.bnFeatures.MovePreviousItem = bindingNavigatorMovePreviousItem1;
+            this.bnFeatures.MoveFirstItem = bindingNavigatorMoveFirstItem;
+            this.bnFeatures.MoveLastItem = bindingNavigatorMoveLastItem;
+            this.bnFeatures.MoveNextItem = bindingNavigatorMoveNextItem;
+            this.bnFeatures.MovePreviousItem = bindingNavigatorMovePreviousItem;
             this.bnFeatures.Name = "bnFeatures";
-            this.bnFeatures.PositionItem = bindingNavigatorPositionItem2;
+            this.bnFeatures.PositionItem = bindingNavigatorPositionItem;
             this.bnFeatures.Size = new System.Drawing.Size(304, 25);
             this.bnFeatures.TabIndex = 0;
             // 
