@@ -34,7 +34,7 @@ namespace DorraLor.KeepInSync.Configuration
 
         public String ClearPassword
         {
-            get { return DecryptPassword((String)Password);}
+            get { return DecryptPassword(Password);}
         }
 
         private ProxyWebRepositoryUserSettings _proxy = new ProxyWebRepositoryUserSettings();

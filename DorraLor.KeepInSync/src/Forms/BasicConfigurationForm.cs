@@ -248,7 +248,7 @@ namespace DorraLor.KeepInSync.Forms {
             _chbRunAtWindowsStartup.Click += OnChbRunAtWindowsStartupClick;
 
             // Clone Configuration...
-            _configuration = (KeepInSyncConfigurationSection)ConfigurationManager.Clone();
+            _configuration = ConfigurationManager.Clone();
         }
         #endregion Public Constructors...
 
@@ -388,10 +388,6 @@ namespace DorraLor.KeepInSync.Forms {
                 // Save configuration properties...
                 //
                 var update = _configuration.Update;
-                var repository = _configuration.Repository;
-                var search = _configuration.Search;
-                var application = _configuration.Application;
-                var trace = _configuration.Trace;
 
                 _configuration.Enable = _chbEnableUpdate.Checked;
 

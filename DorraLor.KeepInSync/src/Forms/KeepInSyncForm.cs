@@ -495,11 +495,10 @@ namespace DorraLor.KeepInSync.Forms
       {
         if (_owner.InvokeRequired)
         {
-          Form Owner = _owner;
           IconTimerEnableInvoker InvokerMethod = new IconTimerEnableInvoker(IconTimerEnable);
           Object[] Args = new Object[] { enable};
 
-          Owner.Invoke(InvokerMethod, Args);
+          _owner.Invoke(InvokerMethod, Args);
         }
         else
         {
@@ -526,11 +525,10 @@ namespace DorraLor.KeepInSync.Forms
       {
         if (_owner.InvokeRequired)
         {
-          Form Owner = _owner;
           BalloonTimerEnableInvoker InvokerMethod = new BalloonTimerEnableInvoker(BalloonTimerEnable);
           Object[] Args = new Object[] { enable, showNow, showOnce };
 
-          Owner.Invoke(InvokerMethod, Args);
+          _owner.Invoke(InvokerMethod, Args);
         }
         else
         {
@@ -560,11 +558,10 @@ namespace DorraLor.KeepInSync.Forms
       {
         if (_owner.InvokeRequired)
         {
-          Form Owner = _owner;
           SetIconInvoker InvokerMethod = new SetIconInvoker(SetIcon);
           Object[] Args = new Object[] { icon };
 
-          Owner.Invoke(InvokerMethod, Args);
+          _owner.Invoke(InvokerMethod, Args);
         }
         else
         {
@@ -588,11 +585,10 @@ namespace DorraLor.KeepInSync.Forms
       {
         if (_owner.InvokeRequired)
         {
-          Form Owner = _owner;
           SetTitleInvoker InvokerMethod = new SetTitleInvoker(SetTitle);
           Object[] Args = new Object[] { title };
 
-          Owner.Invoke(InvokerMethod, Args);
+          _owner.Invoke(InvokerMethod, Args);
         }
         else
         {
@@ -694,11 +690,10 @@ namespace DorraLor.KeepInSync.Forms
       {
         if (_owner.InvokeRequired)
         {
-          Form Owner = _owner;
           MenuItemEnableInvoker InvokerMethod = new MenuItemEnableInvoker(MenuItemEnable);
           Object[] Args = new Object[] { item, enable };
 
-          Owner.Invoke(InvokerMethod, Args);
+          _owner.Invoke(InvokerMethod, Args);
         }
         else
         {
