@@ -5,6 +5,7 @@ namespace DorraLor.KeepInSync.Data
     using System.Xml;
     using System.Collections.Generic;
     using Core.Exceptions;
+    using DorraLor.KeepInSync.Xml;
 
     public class ApplicationCustomizedCollection : IEnumerable<ApplicationCustomizedEntry>
     {
@@ -67,7 +68,7 @@ namespace DorraLor.KeepInSync.Data
         {
             switch (document.DocumentElement.NamespaceURI)
             {
-                case "urn:schemas-dorralor-com:xml-kiscustomapp-V1_0":
+                case XmlSchema.CustomApplicationSchemaUrn:
                     return LoadFromXmlV1_0(document.DocumentElement);
                 default:
                     throw new FENLERENException(String.Format("Custom Application Xml Schema {0} not valid", document.DocumentElement.NamespaceURI));
@@ -120,7 +121,7 @@ namespace DorraLor.KeepInSync.Data
             document.AppendChild(document.CreateXmlDeclaration("1.0", null, null));
             // The namespace must match the one LoadFromXml accepts, or saved files cannot be read
             // back.
-            XmlNode root = document.CreateElement("kis", "applications", "urn:schemas-dorralor-com:xml-kiscustomapp-V1_0");
+            XmlNode root = document.CreateElement(XmlSchema.CustomApplicationSchemaPrefix, "applications", XmlSchema.CustomApplicationSchemaUrn);
             document.AppendChild(root);
             foreach (ApplicationCustomizedEntry entry in _items)
             {

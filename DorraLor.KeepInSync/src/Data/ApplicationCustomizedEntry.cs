@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using DorraLor.KeepInSync.Xml;
 
 #pragma warning disable 1591
 
@@ -63,7 +64,7 @@ namespace DorraLor.KeepInSync.Data {
         public XmlElement ConvertToXml( XmlDocument document ) {
             // The element carries only the name as text, under the "kis" prefix and the versioned
             // namespace.
-            var application = document.CreateElement( "kis", "application", "urn:schemas-dorralor-com:xml-kiscustomapp-V1_0" );
+            var application = document.CreateElement( XmlSchema.CustomApplicationSchemaPrefix, "application", XmlSchema.CustomApplicationSchemaUrn );
 
             application.AppendChild( document.CreateTextNode( Name ) );
 

@@ -56,12 +56,12 @@ namespace DorraLor.KeepInSync.Data
 
         public static ApplicationInstallationCollection LoadFromIniFolder(String path)
         {
-            return LoadFromIniFolder(path, "*.inst.ini");
+            return LoadFromIniFolder(path, ApplicationInstallationEntry.IniApplicationInstalledPattern);
         }
 
         public static ApplicationInstallationCollection LoadFromIniFolder()
         {
-            return LoadFromIniFolder(Program.CommonCompanyApplicationDataFolder, "*.inst.ini");
+            return LoadFromIniFolder(Program.CommonCompanyApplicationDataFolder, ApplicationInstallationEntry.IniApplicationInstalledPattern);
         }
 
         #endregion Methods

@@ -416,7 +416,7 @@ namespace DorraLor.KeepInSync.Data
         /// </summary>
         private class ApplicationSetupEntryDocument : XmlDocument
         {
-            public const string Namespace_Url_V1_0 = "urn:schemas-dorralor-com:xml-kisupg-V1_0";
+            public const string Namespace_Url_V1_0 = Xml.XmlSchema.UpgradeSchemaUrn;
 
             public XmlNode Root
             {
@@ -457,7 +457,7 @@ namespace DorraLor.KeepInSync.Data
 
 			public XmlElement CreateElement(string name)
             {
-                return base.CreateElement("kis", name, Namespace_Url_V1_0);
+                return base.CreateElement(Xml.XmlSchema.UpgradeSchemaPrefix, name, Namespace_Url_V1_0);
             }
 
             public XmlElement CreateElement(string name, string value)
