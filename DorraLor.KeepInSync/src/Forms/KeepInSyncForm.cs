@@ -240,12 +240,12 @@ namespace DorraLor.KeepInSync.Forms
           }
           else if (e is ApplicationUpgradeEventArgs)
           {
-            ApplicationUpgradeEventArgs eApplicationUpgradeEventArgs = e as ApplicationUpgradeEventArgs;
+            ApplicationUpgradeEventArgs upgradeArgs = e as ApplicationUpgradeEventArgs;
             int count = 0;
 
             // count stays 0 if the upgrades report none installed. Receivers get 0 rather than a
             // missing value.
-            if (eApplicationUpgradeEventArgs != null) count = eApplicationUpgradeEventArgs.Upgrades.CountUpgradeInstalled;
+            if (upgradeArgs != null) count = upgradeArgs.Upgrades.CountUpgradeInstalled;
 
             SendApplicationEvent(ApplicationEventType.ApplicationUpgradeInstalled, count);
           }
@@ -1148,11 +1148,11 @@ namespace DorraLor.KeepInSync.Forms
 
       if (Ex != null)
       {
-        ApplicationEventArgs e1 = Ex.Tag as ApplicationEventArgs;
+        ApplicationEventArgs applicationArgs = Ex.Tag as ApplicationEventArgs;
 
-        if (e1 != null)
+        if (applicationArgs != null)
         {
-          Ex.Text = Translator.TranslateMessageBoxTextOnKillApplication(e1.Name, e1.Version, e1.Process.Application, e1.Process.Name, Convert.ToInt32((Ex.Timeout - Ex.TimeElasped) / 1000));
+          Ex.Text = Translator.TranslateMessageBoxTextOnKillApplication(applicationArgs.Name, applicationArgs.Version, applicationArgs.Process.Application, applicationArgs.Process.Name, Convert.ToInt32((Ex.Timeout - Ex.TimeElasped) / 1000));
         }
       }
     }
@@ -1164,9 +1164,9 @@ namespace DorraLor.KeepInSync.Forms
 
       if (Ex != null)
       {
-        RebootEventArgs e1 = Ex.Tag as RebootEventArgs;
+        RebootEventArgs rebootArgs = Ex.Tag as RebootEventArgs;
 
-        if (e1 != null)
+        if (rebootArgs != null)
         {
           Ex.Text = Translator.TranslateMessageBoxTextOnRebootSystem(Convert.ToInt32((Ex.Timeout - Ex.TimeElasped) / 1000));
         }
@@ -1707,10 +1707,10 @@ namespace DorraLor.KeepInSync.Forms
           }
           else if (e is ApplicationUpgradeEventArgs)
           {
-            ApplicationUpgradeEventArgs eApplicationEventArgs = e as ApplicationUpgradeEventArgs;
-            if (eApplicationEventArgs != null)
+            ApplicationUpgradeEventArgs upgradeArgs = e as ApplicationUpgradeEventArgs;
+            if (upgradeArgs != null)
             {
-              ApplicationUpgradeResultDataSourceCollection Results = eApplicationEventArgs.Upgrades.CreateResultDataSource();
+              ApplicationUpgradeResultDataSourceCollection Results = upgradeArgs.Upgrades.CreateResultDataSource();
 
               FENLERENTracer.TraceEvent(TraceEventType.Information, "{0} applications upgraded", Results.Count);
               // An empty result leaves the previous Result and its timestamp in place.
@@ -1855,20 +1855,20 @@ namespace DorraLor.KeepInSync.Forms
     {
       try
       {
-        Form ff = null;
+        Form openForm = null;
 
-        ff = Application.OpenForms["ConfigurationLogonForm"];
+        openForm = Application.OpenForms["ConfigurationLogonForm"];
 
-        if (ff == null)
+        if (openForm == null)
         {
-          ff = Application.OpenForms["BasicConfigurationForm"];
+          openForm = Application.OpenForms["BasicConfigurationForm"];
         }
 
         // If either the logon form or the configuration form is already open, it is brought
         // forward instead of opening another.
-        if (ff != null)
+        if (openForm != null)
         {
-          User32.SetForegroundWindow(ff);
+          User32.SetForegroundWindow(openForm);
         }
         else
         {
@@ -1894,7 +1894,7 @@ namespace DorraLor.KeepInSync.Forms
           {
             using (BasicConfigurationForm Form = new BasicConfigurationForm())
             {
-              ff = Form;
+              openForm = Form;
               Form.ShowDialog();
             }
           }
@@ -1985,9 +1985,9 @@ namespace DorraLor.KeepInSync.Forms
               // Stopped before the question appears, so the balloon does not repeat while the
               // dialog is open.
               _notifierManager.StopBalloonAnimation();
-              KeepInSyncUpgradeEventArgs eKeepInSyncUpgradeEventArgs = _status.EventArgs as KeepInSyncUpgradeEventArgs;
+              KeepInSyncUpgradeEventArgs keepInSyncAvailableArgs = _status.EventArgs as KeepInSyncUpgradeEventArgs;
               
-              if (eKeepInSyncUpgradeEventArgs != null)
+              if (keepInSyncAvailableArgs != null)
               {
                 MessageBoxExLib.MessageBoxEx Ex = MessageBoxExLib.MessageBoxExManager.GetMessageBox("KEEPINSYNCKAVAILABLE");
 
@@ -2003,7 +2003,7 @@ namespace DorraLor.KeepInSync.Forms
                 {
                   Ex = MessageBoxExLib.MessageBoxExManager.CreateMessageBox("KEEPINSYNCKAVAILABLE");
                   Ex.Caption = Translator.TranslateMessageBoxCaptionOnKeepInSyncUpgradeAvailable();
-                  Ex.Text = Translator.TranslateMessageBoxTextOnKeepInSyncUpgradeAvailable(eKeepInSyncUpgradeEventArgs.Version);
+                  Ex.Text = Translator.TranslateMessageBoxTextOnKeepInSyncUpgradeAvailable(keepInSyncAvailableArgs.Version);
                   Ex.Icon = MessageBoxExLib.MessageBoxExIcon.Question;
 
                   MessageBoxExLib.MessageBoxExButton Button = null;
@@ -2030,11 +2030,11 @@ namespace DorraLor.KeepInSync.Forms
                   {
                     case "YES":
                       FENLERENTracer.TraceEvent(TraceEventType.Information, "RaiseDownloadKeepInSyncUpgrade");
-                      EventManager.Manager.RaiseDownloadKeepInSyncUpgrade(this, eKeepInSyncUpgradeEventArgs, true);
+                      EventManager.Manager.RaiseDownloadKeepInSyncUpgrade(this, keepInSyncAvailableArgs, true);
                       break;
                     case "RETRY":
                       FENLERENTracer.TraceEvent(TraceEventType.Information, "KeepInSyncAvailable delayed");
-                      if (eKeepInSyncUpgradeEventArgs.Configuration.Notifier.EnableBalloon)
+                      if (keepInSyncAvailableArgs.Configuration.Notifier.EnableBalloon)
                       {
                         _notifierManager.StartBalloonAnimation
                         (
@@ -2047,8 +2047,8 @@ namespace DorraLor.KeepInSync.Forms
                     default:
                       FENLERENTracer.TraceEvent(TraceEventType.Warning, "KeepInSyncAvailable cancelled");
                       FENLERENTracer.TraceEvent(TraceEventType.Information, "RaiseCompleteUpgrade");
-                      eKeepInSyncUpgradeEventArgs.Cancelled = true;
-                      EventManager.Manager.RaiseCompleteUpgrade(this, eKeepInSyncUpgradeEventArgs, true);
+                      keepInSyncAvailableArgs.Cancelled = true;
+                      EventManager.Manager.RaiseCompleteUpgrade(this, keepInSyncAvailableArgs, true);
                       break;
                   }
                 }
@@ -2073,9 +2073,9 @@ namespace DorraLor.KeepInSync.Forms
               break;
             case KeepInSyncForm.KeepInSyncFormStatus.StatusType.KeepInSyncInstallable:
               _notifierManager.StopBalloonAnimation();
-              KeepInSyncUpgradeEventArgs eKeepInSyncUpgradeEventArgs1 = _status.EventArgs as KeepInSyncUpgradeEventArgs;
+              KeepInSyncUpgradeEventArgs keepInSyncInstallableArgs = _status.EventArgs as KeepInSyncUpgradeEventArgs;
 
-              if (eKeepInSyncUpgradeEventArgs1 != null)
+              if (keepInSyncInstallableArgs != null)
               {
                 MessageBoxExLib.MessageBoxEx Ex = MessageBoxExLib.MessageBoxExManager.GetMessageBox("KEEPINSYNCINSTALLABLE");
 
@@ -2088,7 +2088,7 @@ namespace DorraLor.KeepInSync.Forms
                 {
                   Ex = MessageBoxExLib.MessageBoxExManager.CreateMessageBox("KEEPINSYNCINSTALLABLE");
                   Ex.Caption = Translator.TranslateMessageBoxCaptionOnKeepInSyncUpgradeInstallable();
-                  Ex.Text = Translator.TranslateMessageBoxTextOnKeepInSyncUpgradeInstallable(eKeepInSyncUpgradeEventArgs1.Version);
+                  Ex.Text = Translator.TranslateMessageBoxTextOnKeepInSyncUpgradeInstallable(keepInSyncInstallableArgs.Version);
                   Ex.Icon = MessageBoxExLib.MessageBoxExIcon.Question;
 
                   MessageBoxExLib.MessageBoxExButton Button = null;
@@ -2113,11 +2113,11 @@ namespace DorraLor.KeepInSync.Forms
                   {
                     case "YES":
                       FENLERENTracer.TraceEvent(TraceEventType.Information, "RaiseInstallKeepInSyncUpgrade");
-                      EventManager.Manager.RaiseInstallKeepInSyncUpgrade(this, eKeepInSyncUpgradeEventArgs1, true);
+                      EventManager.Manager.RaiseInstallKeepInSyncUpgrade(this, keepInSyncInstallableArgs, true);
                       break;
                     case "RETRY":
                       FENLERENTracer.TraceEvent(TraceEventType.Information, "KeepInSyncInstallable delayed");
-                      if (eKeepInSyncUpgradeEventArgs1.Configuration.Notifier.EnableBalloon)
+                      if (keepInSyncInstallableArgs.Configuration.Notifier.EnableBalloon)
                       {
                         _notifierManager.StartBalloonAnimation
                         (
@@ -2130,8 +2130,8 @@ namespace DorraLor.KeepInSync.Forms
                     default:
                       FENLERENTracer.TraceEvent(TraceEventType.Warning, "KeepInSyncInstallable cancelled");
                       FENLERENTracer.TraceEvent(TraceEventType.Information, "RaiseCompleteUpgrade");
-                      eKeepInSyncUpgradeEventArgs1.Cancelled = true;
-                      EventManager.Manager.RaiseCompleteUpgrade(this, eKeepInSyncUpgradeEventArgs1, true);
+                      keepInSyncInstallableArgs.Cancelled = true;
+                      EventManager.Manager.RaiseCompleteUpgrade(this, keepInSyncInstallableArgs, true);
                       break;
                   }
                 }
@@ -2156,9 +2156,9 @@ namespace DorraLor.KeepInSync.Forms
               break;
             case KeepInSyncForm.KeepInSyncFormStatus.StatusType.ApplicationsAvailable:
               _notifierManager.StopBalloonAnimation();
-              ApplicationUpgradeEventArgs eApplicationUpgradeEventArgs1 = _status.EventArgs as ApplicationUpgradeEventArgs;
+              ApplicationUpgradeEventArgs applicationsAvailableArgs = _status.EventArgs as ApplicationUpgradeEventArgs;
 
-              if (eApplicationUpgradeEventArgs1 != null)
+              if (applicationsAvailableArgs != null)
               {
                 DownloadUpgradeManagerForm DownloadForm = Application.OpenForms["DownloadUpgradeManagerForm"] as DownloadUpgradeManagerForm;
 
@@ -2167,19 +2167,19 @@ namespace DorraLor.KeepInSync.Forms
                   User32.SetForegroundWindow(DownloadForm);
                   break;
                 }
-                using (DownloadForm = new DownloadUpgradeManagerForm(eApplicationUpgradeEventArgs1.Upgrades.CreateDataSourceToDownload()))
+                using (DownloadForm = new DownloadUpgradeManagerForm(applicationsAvailableArgs.Upgrades.CreateDataSourceToDownload()))
                 {
                   switch (DownloadForm.ShowDialog())
                   {
                     case DialogResult.OK:
                       FENLERENTracer.TraceEvent(TraceEventType.Information, "RaiseDownloadApplicationUpgrade");
-                      EventManager.Manager.RaiseDownloadApplicationUpgrade(this, eApplicationUpgradeEventArgs1, true);
+                      EventManager.Manager.RaiseDownloadApplicationUpgrade(this, applicationsAvailableArgs, true);
                       break;
                     // The download form's Retry result is handled as a postponement, the same as
                     // the RETRY button in the message boxes.
                     case DialogResult.Retry:
                       FENLERENTracer.TraceEvent(TraceEventType.Information, "ApplicationsAvailable delayed");
-                      if (eApplicationUpgradeEventArgs1.Configuration.Notifier.EnableBalloon)
+                      if (applicationsAvailableArgs.Configuration.Notifier.EnableBalloon)
                       {
                         _notifierManager.StartBalloonAnimation
                         (
@@ -2192,8 +2192,8 @@ namespace DorraLor.KeepInSync.Forms
                     default:
                       FENLERENTracer.TraceEvent(TraceEventType.Warning, "ApplicationsAvailable cancelled");
                       FENLERENTracer.TraceEvent(TraceEventType.Information, "RaiseCompleteUpgrade");
-                      eApplicationUpgradeEventArgs1.Cancelled = true;
-                      EventManager.Manager.RaiseCompleteUpgrade(this, eApplicationUpgradeEventArgs1, true);
+                      applicationsAvailableArgs.Cancelled = true;
+                      EventManager.Manager.RaiseCompleteUpgrade(this, applicationsAvailableArgs, true);
                       break;
                   }
                 }
@@ -2208,9 +2208,9 @@ namespace DorraLor.KeepInSync.Forms
               break;
             case KeepInSyncForm.KeepInSyncFormStatus.StatusType.ApplicationsInstallable:
               _notifierManager.StopBalloonAnimation();
-              ApplicationUpgradeEventArgs eApplicationUpgradeEventArgs2 = _status.EventArgs as ApplicationUpgradeEventArgs;
+              ApplicationUpgradeEventArgs applicationsInstallableArgs = _status.EventArgs as ApplicationUpgradeEventArgs;
 
-              if (eApplicationUpgradeEventArgs2 != null)
+              if (applicationsInstallableArgs != null)
               {
                 InstallUpgradeManagerForm InstallForm = Application.OpenForms["InstallUpgradeManagerForm"] as InstallUpgradeManagerForm;
 
@@ -2220,17 +2220,17 @@ namespace DorraLor.KeepInSync.Forms
                   break;
                 }
 
-                using (InstallForm = new InstallUpgradeManagerForm(eApplicationUpgradeEventArgs2.Upgrades.CreateDataSourceToInstall()))
+                using (InstallForm = new InstallUpgradeManagerForm(applicationsInstallableArgs.Upgrades.CreateDataSourceToInstall()))
                 {
                   switch (InstallForm.ShowDialog())
                   {
                     case DialogResult.OK:
                       FENLERENTracer.TraceEvent(TraceEventType.Information, "RaiseInstallApplicationUpgrade");
-                      EventManager.Manager.RaiseInstallApplicationUpgrade(this, eApplicationUpgradeEventArgs2, true);
+                      EventManager.Manager.RaiseInstallApplicationUpgrade(this, applicationsInstallableArgs, true);
                       break;
                     case DialogResult.Retry:
                       FENLERENTracer.TraceEvent(TraceEventType.Information, "ApplicationsInstallable delayed");
-                      if (eApplicationUpgradeEventArgs2.Configuration.Notifier.EnableBalloon)
+                      if (applicationsInstallableArgs.Configuration.Notifier.EnableBalloon)
                       {
                         _notifierManager.StartBalloonAnimation
                         (
@@ -2243,8 +2243,8 @@ namespace DorraLor.KeepInSync.Forms
                     default:
                       FENLERENTracer.TraceEvent(TraceEventType.Warning, "ApplicationsInstallable cancelled");
                       FENLERENTracer.TraceEvent(TraceEventType.Information, "RaiseCompleteUpgrade");
-                      eApplicationUpgradeEventArgs2.Cancelled = true;
-                      EventManager.Manager.RaiseCompleteUpgrade(this, eApplicationUpgradeEventArgs2, true);
+                      applicationsInstallableArgs.Cancelled = true;
+                      EventManager.Manager.RaiseCompleteUpgrade(this, applicationsInstallableArgs, true);
                       break;
                   }
                 }
