@@ -19,7 +19,7 @@ namespace DorraLor.KeepInSync.Data
             {
                 ApplicationInstallationEntry entry;
                 Int32 index;
-                ApplicationInstallationEntry e;
+                ApplicationInstallationEntry existing;
                 foreach (String f in Directory.GetFiles(path, searchPattern, SearchOption.TopDirectoryOnly))
                 {
                     // A file of an unknown format, or one that cannot be read, is skipped so that the
@@ -42,8 +42,8 @@ namespace DorraLor.KeepInSync.Data
                         }
                         else
                         {
-                            e = coll[index];
-                            if (ApplicationVersion.Compare(entry.Version, e.Version) > 0)
+                            existing = coll[index];
+                            if (ApplicationVersion.Compare(entry.Version, existing.Version) > 0)
                             {
                                 coll[index] = entry;
                             }

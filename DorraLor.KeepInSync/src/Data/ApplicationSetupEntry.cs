@@ -370,18 +370,18 @@ namespace DorraLor.KeepInSync.Data
         /// Copies every field into the target, so ApplicationUpgradeEntry can be built from a
         /// loaded descriptor.
         /// </summary>
-        public void Clone(ApplicationSetupEntry toClone)
+        public void CopyTo(ApplicationSetupEntry target)
         {
-            toClone._descriptorFile = this._descriptorFile;
-            toClone._name = this._name;
-            toClone._version = this._version;
-            toClone._upgradableVersion = this._upgradableVersion;
-            toClone._description = this._description;
-            toClone._setupFolder = this._setupFolder;
-            toClone._setupFile = this._setupFile;
-            toClone._checksum = this._checksum;
-            toClone._setupFileSize = this._setupFileSize;
-            toClone._notes = this._notes;
+            target._descriptorFile = this._descriptorFile;
+            target._name = this._name;
+            target._version = this._version;
+            target._upgradableVersion = this._upgradableVersion;
+            target._description = this._description;
+            target._setupFolder = this._setupFolder;
+            target._setupFile = this._setupFile;
+            target._checksum = this._checksum;
+            target._setupFileSize = this._setupFileSize;
+            target._notes = this._notes;
         }
 
 		public override string ToString()

@@ -116,7 +116,7 @@ namespace DorraLor.KeepInSync.Data
         public ApplicationUpgradeEntry(ApplicationSetupEntry setup)
             : base()
         {
-            setup.Clone(this);
+            setup.CopyTo(this);
         }
     }
 }

@@ -970,12 +970,12 @@ namespace DorraLor.KeepInSync.Forms
         {
             if (!_chbTraceDefaultLocation.Checked)
             {
-                String temp;
+                String location;
 
-                if (BrowseTraceLocation(null, out temp))
+                if (BrowseTraceLocation(null, out location))
                 {
                     _txbTraceCustomLocation.Font = new Font(_txbTraceCustomLocation.Font, FontStyle.Regular);
-                    _txbTraceCustomLocation.Text = temp;
+                    _txbTraceCustomLocation.Text = location;
 
                     _btnTraceCustomLocation.Enabled = true;
                 }
@@ -988,11 +988,11 @@ namespace DorraLor.KeepInSync.Forms
 
         private void OnBtnTraceCustomLocationClick(object sender, EventArgs e)
         {
-            String temp;
+            String location;
 
-            if (BrowseTraceLocation(_txbTraceCustomLocation.Text, out temp))
+            if (BrowseTraceLocation(_txbTraceCustomLocation.Text, out location))
             {
-                _txbTraceCustomLocation.Text = temp;
+                _txbTraceCustomLocation.Text = location;
             }
         }
 

@@ -81,8 +81,8 @@ namespace DorraLor.KeepInSync.Repositories
         /// <param name="destinationFile">Path di destinazione del file, assoluto.</param>
         protected override void DownloadFile(string sourceFile, string destinationFile)
         {
-            bool bool_cancel = false;
-            Kernel32.CopyFileEx(Path.Combine(_repository, sourceFile), destinationFile, new CopyProgressRoutine(CopyProgressHandler), IntPtr.Zero, ref bool_cancel, CopyFileFlags.None);
+            bool cancel = false;
+            Kernel32.CopyFileEx(Path.Combine(_repository, sourceFile), destinationFile, new CopyProgressRoutine(CopyProgressHandler), IntPtr.Zero, ref cancel, CopyFileFlags.None);
         }
 
         /// <summary>

@@ -256,18 +256,18 @@ namespace DorraLor.KeepInSync.Repositories
         /// <param name="checksum">Firma MD5.</param>
         protected bool IsFileChecksumValid(FileInfo fileInfo, string checksum)
         {
-            using (Stream finfo = File.OpenRead(fileInfo.FullName))
+            using (Stream stream = File.OpenRead(fileInfo.FullName))
             {
                 try
                 {
                     using (MD5 md5 = MD5.Create())
                     {
-                        return Convert.ToBase64String(md5.ComputeHash(finfo)) == checksum;
+                        return Convert.ToBase64String(md5.ComputeHash(stream)) == checksum;
                     }
                 }
                 finally
                 {
-                    finfo.Close();
+                    stream.Close();
                 }
             }
         }

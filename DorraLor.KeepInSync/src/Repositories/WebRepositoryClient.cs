@@ -166,9 +166,9 @@ namespace DorraLor.KeepInSync.Repositories
                 {
                     if (fileInfo.Type == FtpDirectoryEntryType.File && IsApplicationDescriptor(fileInfo.Name))
                     {
-                        String setup = Path.Combine(dir, fileInfo.Name);
-                        _client.Download(fileInfo.FullName, setup);
-                        files.Add(new FileInfo(setup));
+                        String descriptor = Path.Combine(dir, fileInfo.Name);
+                        _client.Download(fileInfo.FullName, descriptor);
+                        files.Add(new FileInfo(descriptor));
                     }
                 }
                 return ApplicationSetupCollection.LoadFromXmlFiles(files);
