@@ -214,22 +214,22 @@ namespace DorraLor.KeepInSync.Configuration
 
 		private static Version ReadConfigurationVersion(XmlDocument document)
 		{
-			XmlElement child1 = document["configuration"];
-			if (child1 != null)
+			XmlElement configuration = document["configuration"];
+			if (configuration != null)
 			{
-				XmlElement child2 = child1["appSettings"];
-				if (child2 != null)
+				XmlElement appSettings = configuration["appSettings"];
+				if (appSettings != null)
 				{
-					foreach (XmlNode child3 in child2.ChildNodes)
+					foreach (XmlNode setting in appSettings.ChildNodes)
 					{
-						if (child3.LocalName == "add")
+						if (setting.LocalName == "add")
 						{
-							XmlAttribute attribute1 = child3.Attributes["key"];
-							if (attribute1 != null && string.Compare(attribute1.Value, "version", true) == 0)
+							XmlAttribute keyAttribute = setting.Attributes["key"];
+							if (keyAttribute != null && string.Compare(keyAttribute.Value, "version", true) == 0)
 							{
-								XmlAttribute attribute2 = child3.Attributes["value"];
-								if (attribute2.Value != null)
-									return new Version(attribute2.Value);
+								XmlAttribute valueAttribute = setting.Attributes["value"];
+								if (valueAttribute.Value != null)
+									return new Version(valueAttribute.Value);
 							}
 						}
 					}
@@ -241,26 +241,26 @@ namespace DorraLor.KeepInSync.Configuration
 
 		private static void SaveConfigurationVersion(XmlDocument document)
 		{
-			XmlElement child1 = document["configuration"];
-			if (child1 != null)
+			XmlElement configuration = document["configuration"];
+			if (configuration != null)
 			{
-				XmlElement child2 = child1["appSettings"];
-				if (child2 != null)
+				XmlElement appSettings = configuration["appSettings"];
+				if (appSettings != null)
 				{
 					bool found = false;
 
-					foreach (XmlNode child3 in child2.ChildNodes)
+					foreach (XmlNode setting in appSettings.ChildNodes)
 					{
-						if (child3.LocalName == "add")
+						if (setting.LocalName == "add")
 						{
-							XmlAttribute attribute1 = child3.Attributes["key"];
-							if (attribute1 != null && string.Compare(attribute1.Value, "version", true) == 0)
+							XmlAttribute keyAttribute = setting.Attributes["key"];
+							if (keyAttribute != null && string.Compare(keyAttribute.Value, "version", true) == 0)
 							{
-								XmlAttribute attribute2 = child3.Attributes["value"];
-								if (attribute2.Value != null)
+								XmlAttribute valueAttribute = setting.Attributes["value"];
+								if (valueAttribute.Value != null)
 								{
 									found = true;
-									attribute2.Value = _assemblyVersion.ToString(4);
+									valueAttribute.Value = _assemblyVersion.ToString(4);
 								}
 							}
 						}
@@ -275,7 +275,7 @@ namespace DorraLor.KeepInSync.Configuration
 						value.Value = _assemblyVersion.ToString(4);
 						add.Attributes.Append(key);
 						add.Attributes.Append(value);
-						child2.AppendChild(add);
+						appSettings.AppendChild(add);
 					}
 				}
 			}
